@@ -81,20 +81,20 @@ public partial class PlayerControlTouch : MonoBehaviour
 		{
 			this.fallcheck = true;
 			yield return new WaitForSeconds(1f);
-			((Animation)this.StartingDoor.GetComponent(typeof(Animation))).enabled = true;
+			((UnityEngine.Animation)this.StartingDoor.GetComponent(typeof(UnityEngine.Animation))).enabled = true;
 			UnityEngine.Object.Destroy(col.gameObject);
 		}
 		else if (col.collider.name == "scoreset1")
 		{
 			this.fallcheck1 = true;
-			((Animation)this.StartingDoor.GetComponent(typeof(Animation))).enabled = true;
+			((UnityEngine.Animation)this.StartingDoor.GetComponent(typeof(UnityEngine.Animation))).enabled = true;
 			UnityEngine.Object.Destroy(col.gameObject);
 		}
 		else if (col.collider.name == "scoreset2")
 		{
 			this.fallcheck2 = true;
 			yield return new WaitForSeconds(1f);
-			((Animation)this.StartingDoor.GetComponent(typeof(Animation))).enabled = true;
+			((UnityEngine.Animation)this.StartingDoor.GetComponent(typeof(UnityEngine.Animation))).enabled = true;
 			UnityEngine.Object.Destroy(col.gameObject);
 		}
 		else if (col.collider.name == "LevelComplete")
@@ -215,6 +215,25 @@ public partial class PlayerControlTouch : MonoBehaviour
 			this.animation.Play("jump_1", PlayMode.StopAll);
 			this.gameObject.rigidbody.velocity += new Vector3(0f, (float)this.jumpSpeed, 0f);
 			this.audio.PlayOneShot(this.JumpSound);
+		}
+	}
+
+	public virtual void Sliding()
+	{
+		CapsuleCollider capsuleCollider = (CapsuleCollider)this.rigidbody.GetComponent(typeof(CapsuleCollider));
+		if (this.SlideTimeNow - this.PreTimeD < 0.5f)
+		{
+			Vector3 center = capsuleCollider.center;
+			center.y = 0.0008f;
+			capsuleCollider.center = center;
+			capsuleCollider.height = 0.0018f;
+		}
+		else
+		{
+			Vector3 center2 = capsuleCollider.center;
+			center2.y = 0.008f;
+			capsuleCollider.center = center2;
+			capsuleCollider.height = 0.018f;
 		}
 	}
 

@@ -194,6 +194,23 @@ public partial class PlayerControlTouch3 : MonoBehaviour
 		}
 	}
 	
+	public void Sliding()
+	{
+		CapsuleCollider capsule = (CapsuleCollider)rigidbody.GetComponent(typeof(CapsuleCollider));
+		Vector3 center = capsule.center;
+		if((SlideTimeNow-PreTimeD)<0.5f)
+		{
+			center.y=0.0008f;
+			capsule.center = center;
+			capsule.height=0.0018f;
+		}
+		else
+		{
+			center.y=0.008f;
+			capsule.center = center;
+			capsule.height=0.018f;
+		}
+	}
 	/// <summary>
 	/// Runs every frame from Update but acts only after a trigger or the height check sets fallen;
 	/// clearing fallen first stops the coroutines started on later frames from running the death

@@ -147,6 +147,74 @@ public IEnumerator OnTriggerEnter(Collider trg)
 		yield return new WaitForSeconds(3);
 		Ent_ShaunIndustries=false;
 	}
+	else if(trg.collider.name=="scoreset")
+	{
+		fallcheck=true;
+		Destroy(trg.gameObject);
+	}
+	else if(trg.collider.name=="Clue1")
+	{
+		// Wills club door: the bowling scene, until its strikes are done.
+		if(PlayerPrefs.GetInt("BowlingCompleted")==1)
+		{
+			Clue1Visited=true;
+			yield return new WaitForSeconds(3);
+			Clue1Visited=false;
+		}
+		else
+			Application.LoadLevel("Level5_1");
+	}
+	else if(trg.collider.name=="Clue2")
+	{
+		// Live-In club door: one car shooting round through the sniper camera.
+		if(PlayerPrefs.GetInt("Clue2Visited")==1)
+		{
+			Clue2Visited=true;
+			yield return new WaitForSeconds(3);
+			Clue2Visited=false;
+		}
+		else
+		{
+			PlayerPrefs.SetInt("Clue2Visited",1);
+			OnDisable();
+			Clue2Play=true;
+			Clue2Playing=true;
+			Time.timeScale=0;
+			MainCameras.SetActive(false);
+			CameraPlay.SetActive(true);
+			// Time stays stopped until the Start button, so the round lasts 40 seconds of play.
+			yield return new WaitForSeconds(40);
+			CameraPlay.SetActive(false);
+			MainCameras.SetActive(true);
+			Clue2Play=false;
+			PlayerPrefs.SetInt("Clue2Comp",1);
+			SetPositionX(2915.635f);
+			SetPositionY(60.5128f);
+			SetPositionZ(2180.669f);
+			SetForceZ(minforce);
+			SetForceX(0);
+			SetVelocityX(0);
+			animation.Play("Runinunity_1");
+			Clue2Completed=true;
+			Time.timeScale=0;
+		}
+	}
+	else if(trg.collider.name=="Clue3")
+	{
+		// Bads club door: the bomb hints, unless Start already resumed the bombs of a visit.
+		if(PlayerPrefs.GetInt("Clue3Visited")!=1)
+		{
+			Clue3Started=true;
+			Time.timeScale=0;
+			OnDisable();
+			SetForceX(0);
+			SetForceZ(0);
+			SetVelocityX(0);
+			SetVelocityZ(0);
+			PauseButton=false;
+			PlayButton=false;
+		}
+	}
 	else if(trg.collider.name=="Bomb1")
 		Bomb1=true;
 	else if(trg.collider.name=="Bomb2")
@@ -184,6 +252,11 @@ public IEnumerator OnTriggerEnter(Collider trg)
 		}
 	}
 
+}
+public void OnCollisionEnter(Collision col)
+{
+	if(col.collider.name=="Cube")
+		Wallhit=true;
 }
 /// <summary>
 /// Leaving a bomb area hides its button; entering again shows it again.

@@ -18,9 +18,9 @@ public class charcntrl : MonoBehaviour
     }
 
     /// <summary>
-    /// Lowercase start is not called by Unity, so this initial move never happens on its own.
+    /// The initial step forward, taken once before the first Update.
     /// </summary>
-    public virtual void start()
+    public virtual void Start()
     {
         transform.Translate(0, 0, translation);
     }

@@ -78,7 +78,9 @@ EnableMenuButton=false;
 		
 		animation.Play("Runinunity");
 	}
+}
 
+public void OnGUI() {
  	if(GUI.Button(new Rect(10,10,80,30),"Pause/Play",style))
 	 {
 		 enablelife3=false;
