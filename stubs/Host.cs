@@ -33,6 +33,8 @@ namespace UnityEngine
         static readonly List<object> levels = new List<object>();
         static readonly Dictionary<string, MethodInfo> messages = new Dictionary<string, MethodInfo>();
 
+        /// <summary>The objects in the scene now.</summary>
+        public static IReadOnlyList<GameObject> Objects { get { return objects; } }
         /// <summary>What the last frame's OnGUI drew, in order.</summary>
         public static IReadOnlyList<Item> Shown { get { return drawn; } }
         /// <summary>Every level requested, by name or build index, in order.</summary>

@@ -28,5 +28,39 @@ public abstract class SceneTest
         return runner.GetComponent<T>();
     }
 
+    /// <summary>A menu camera as the main menu holds it, looking along +z from z -10.</summary>
+    protected static GameObject MenuCamera(params Type[] scripts)
+    {
+        GameObject camera = Make("Main Camera", typeof(Camera), typeof(AudioSource), typeof(UnityEngine.Animation));
+        camera.transform.position = new Vector3(0, 0, -10);
+        foreach (Type script in scripts) camera.AddComponent(script);
+        return camera;
+    }
+
+    /// <summary>A tap on the screen point where the main camera sees this object, then the frame.</summary>
+    protected static void TapOn(GameObject target)
+    {
+        Camera camera = Camera.main;
+        Vector3 offset = target.transform.position - camera.transform.position;
+        float pixels = Screen.height / (2 * camera.orthographicSize);
+        Host.Tap(Screen.width / 2f + offset.x * pixels, Screen.height / 2f + offset.y * pixels);
+        Host.Frame();
+    }
+
+    protected static GameObject At(GameObject o, float x, float y, float z)
+    {
+        o.transform.position = new Vector3(x, y, z);
+        return o;
+    }
+
+    /// <summary>A swipe clear of the runners' buttons: "up", "down", "left" or "right".</summary>
+    protected static void Swipe(string direction)
+    {
+        if (direction == "up") Host.Swipe(640, 200, 640, 500);
+        if (direction == "down") Host.Swipe(640, 500, 640, 200);
+        if (direction == "right") Host.Swipe(300, 360, 900, 360);
+        if (direction == "left") Host.Swipe(900, 360, 300, 360);
+    }
+
     protected static string LastClip(Component c) { return c.animation.played.Count == 0 ? null : c.animation.played[c.animation.played.Count - 1]; }
 }
