@@ -72,8 +72,6 @@ namespace UnityEngine
         public static void Frame()
         {
             frame++;
-            time += FrameLength * Time.timeScale;
-            unscaled += FrameLength;
             drawn.Clear();
             tapUsed = false;
             List<MonoBehaviour> running = Running(null);
@@ -93,6 +91,8 @@ namespace UnityEngine
                 foreach (GameObject o in objects.ToArray()) Remove(o);
             }
             ClearInput();
+            time += FrameLength * Time.timeScale;
+            unscaled += FrameLength;
         }
 
         public static void Frames(int count)
