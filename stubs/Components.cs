@@ -50,14 +50,11 @@ namespace UnityEngine
     {
         public Collider collider;
         public GameObject gameObject { get { return collider.gameObject; } }
-        public Transform transform { get { return collider.transform; } }
     }
 
     public class AnimationState
     {
-        public string name;
         public float speed = 1;
-        public bool enabled;
     }
 
     public class Animation : Behaviour
@@ -72,13 +69,12 @@ namespace UnityEngine
         {
             get
             {
-                if (!states.ContainsKey(name)) states[name] = new AnimationState { name = name };
+                if (!states.ContainsKey(name)) states[name] = new AnimationState();
                 return states[name];
             }
         }
 
         public bool isPlaying { get { return playing != null; } }
-        public bool IsPlaying(string name) { return playing == name; }
 
         public bool Play() { return Play(""); }
         public bool Play(string animation) { return Play(animation, PlayMode.StopSameLayer); }
@@ -87,12 +83,10 @@ namespace UnityEngine
         {
             played.Add(animation);
             playing = animation;
-            this[animation].enabled = true;
             return true;
         }
 
         public void CrossFade(string animation, float fadeLength, PlayMode mode) { Play(animation, mode); }
-        public void CrossFade(string animation) { Play(animation); }
 
         public AnimationState PlayQueued(string animation, QueueMode queue)
         {
@@ -110,10 +104,11 @@ namespace UnityEngine
         public AudioClip clip;
         /// <summary>Every clip played, in order.</summary>
         public readonly List<AudioClip> played = new List<AudioClip>();
-        public bool isPlaying;
 
         public void PlayOneShot(AudioClip clip) { played.Add(clip); }
-        public void Stop() { isPlaying = false; }
+
+        /// <summary>Nothing plays on beyond its record here, so there is nothing to stop.</summary>
+        public void Stop() { }
     }
 
     public class Camera : Behaviour

@@ -33,14 +33,7 @@ public class LevelFiveTests : SceneTest
 
     void Enter(string trigger) { Host.TriggerEnter(runner.gameObject, Marker(trigger)); }
 
-    void AssertDiesAndReloads()
-    {
-        Assert.Equal("collapse", LastClip(runner));
-        Assert.Contains(dieSound, runner.audio.played);
-        Host.Run(1);
-        Assert.Equal("level5", Host.LastLevel);
-        Assert.Equal(1, PlayerPrefs.GetInt("lifes"));
-    }
+    void AssertDiesAndReloads() { AssertDiesAndReloads(runner, dieSound, "level5", 1); }
 
     [Fact]
     public void FirstAttemptStartsFrozenWithTheIntro()
@@ -100,7 +93,7 @@ public class LevelFiveTests : SceneTest
         runner.rigidbody.velocity = Vector3.zero;
         Host.Frame();
         Assert.True(marker == null);
-        AssertDiesAndReloads();
+        AssertDiesAndReloads(runner, dieSound, "level5", 0.9f);
     }
 
     [Fact]

@@ -60,11 +60,7 @@ public class LevelFourTests : SceneTest
             else Host.TriggerEnter(runner.gameObject, Marker(death));
             if (death == "scoreset") runner.rigidbody.velocity = new Vector3(0, 0, 0.5f);
             Host.Frame();
-            Assert.Equal("collapse", LastClip(runner));
-            Assert.Contains(dieSound, runner.audio.played);
-            Host.Run(1);
-            Assert.Equal("level4", Host.LastLevel);
-            Assert.Equal(1, PlayerPrefs.GetInt("lifes"));
+            AssertDiesAndReloads(runner, dieSound, "level4", death == "scoreset" ? 0.9f : 1);
         }
     }
 

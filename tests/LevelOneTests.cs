@@ -192,13 +192,7 @@ public class LevelOneTests : SceneTest
 
         runner.rigidbody.velocity = new Vector3(0, 0, 0.5f);
         Host.Frame();
-        Assert.Equal("collapse", LastClip(runner));
-        Assert.Contains(dieSound, runner.audio.played);
-        Host.Run(0.8f);
-        Assert.Empty(Host.Levels);
-        Host.Run(0.2f);
-        Assert.Equal(1, PlayerPrefs.GetInt("lifes"));
-        Assert.Equal(1, Host.LastLevel);
+        AssertDiesAndReloads(runner, dieSound, 1, 0.9f);
     }
 
     [Fact]

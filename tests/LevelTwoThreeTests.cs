@@ -36,15 +36,9 @@ public class LevelTwoThreeTests : SceneTest
     void AssertFalls(MonoBehaviour runner, string level)
     {
         Host.Frame();
-        Assert.Contains(dieSound, runner.audio.played);
-        Assert.Equal("collapse", LastClip(runner));
         Assert.Equal(0f, runner.rigidbody.velocity.z);
         Assert.Equal(0f, runner.constantForce.force.z);
-        Host.Run(0.9f);
-        Assert.Empty(Host.Levels);
-        Host.Run(0.1f);
-        Assert.Equal(level, Host.LastLevel);
-        Assert.Equal(1, PlayerPrefs.GetInt("lifes"));
+        AssertDiesAndReloads(runner, dieSound, level, 1);
     }
 
     [Fact]

@@ -62,5 +62,17 @@ public abstract class SceneTest
         if (direction == "left") Host.Swipe(900, 360, 300, 360);
     }
 
+    /// <summary>A runner's death: collapse and its sound, then after the wait its level again with the attempt saved.</summary>
+    protected static void AssertDiesAndReloads(MonoBehaviour runner, AudioClip dieSound, object level, float wait)
+    {
+        Assert.Equal("collapse", LastClip(runner));
+        Assert.Contains(dieSound, runner.audio.played);
+        Host.Run(wait - 0.1f);
+        Assert.Empty(Host.Levels);
+        Host.Run(0.1f);
+        Assert.Equal(level, Host.LastLevel);
+        Assert.Equal(1, PlayerPrefs.GetInt("lifes"));
+    }
+
     protected static string LastClip(Component c) { return c.animation.played.Count == 0 ? null : c.animation.played[c.animation.played.Count - 1]; }
 }
