@@ -27,6 +27,7 @@ public static class Program
         Console.WriteLine("> tap PlayButton");
         TapObject(menuCamera, "PlayButton");
         Run(5);
+        Console.WriteLine("  menu camera plays " + string.Join(", ", menuCamera.animation.played));
         Console.WriteLine("> tap Cube1");
         TapObject(menuCamera, "Cube1");
         Run(5);
