@@ -17,9 +17,8 @@ namespace UnityEngine
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
         {
             GameObject source = original as GameObject ?? ((Component)original).gameObject;
-            GameObject copy = source.Copy(null);
+            GameObject copy = source.Copy(null, position, rotation);
             copy.name = source.name + "(Clone)";
-            copy.transform.Move(position, rotation);
             if (original is GameObject) return copy;
             return copy.components[source.components.IndexOf((Component)original)];
         }
@@ -101,13 +100,13 @@ namespace UnityEngine
         public Camera camera { get { return GetComponent<Camera>(); } }
         public ConstantForce constantForce { get { return GetComponent<ConstantForce>(); } }
 
-        /// <summary>A copy of this object with its components' field values and its children.</summary>
-        internal GameObject Copy(Transform parent)
+        /// <summary>A copy of this object at a place, with its components' field values and its children at their offsets.</summary>
+        internal GameObject Copy(Transform parent, Vector3 position, Quaternion rotation)
         {
             GameObject copy = new GameObject(name);
             copy.active = active;
             copy.transform.parent = parent;
-            copy.transform.Move(transform.position, transform.rotation);
+            copy.transform.Move(position, rotation);
             foreach (Component c in components)
             {
                 if (c is Transform || c.destroyed) continue;
@@ -123,9 +122,7 @@ namespace UnityEngine
             }
             foreach (Transform child in transform.children.ToArray())
             {
-                if (child.gameObject.destroyed) continue;
-                GameObject childCopy = child.gameObject.Copy(copy.transform);
-                childCopy.transform.Move(copy.transform.position + (child.position - transform.position), child.rotation);
+                if (!child.gameObject.destroyed) child.gameObject.Copy(copy.transform, position + (child.position - transform.position), child.rotation);
             }
             foreach (Component c in copy.components)
                 if (c is MonoBehaviour b && b.enabled && copy.activeInHierarchy) Host.Send(b, "OnEnable", null);

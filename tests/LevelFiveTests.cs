@@ -251,10 +251,12 @@ public class LevelFiveTests : SceneTest
         PlayerPrefs.SetInt("Carsno", 5);
         GameObject car = Make("Car", typeof(CarAnima));
         car.GetComponent<CarAnima>().Car = car;
+        At(Marker("CarCollider"), 0, 1, 0).transform.parent = car.transform;
         Host.Run(4.9f);
         Assert.DoesNotContain(Host.Objects, o => o.name == "Car(Clone)");
         Host.Run(0.2f);
         Assert.Single(Host.Objects, o => o.name == "Car(Clone)");
+        Assert.Equal(51.00916f, Host.Objects.Last(o => o.name == "CarCollider").transform.position.y, 3);
         Host.Run(20);
         Assert.Equal(3, Host.Objects.Count(o => o.name == "Car(Clone)"));
     }
