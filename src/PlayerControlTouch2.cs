@@ -59,7 +59,7 @@ public float CurrTimeR;
 public float PreTimeR;
 
 public float CurrTimeL;
-public int PreTimeL;
+public float PreTimeL;
 
 public float CurrTimeU;
 public float PreTimeU;
@@ -371,9 +371,7 @@ public int jumpSpeed;
 					
 				} else {
 					CanLeft = true;
-					// PreTimeL is an int, so the stored time is truncated; for example, 12.8 is
-					// stored as 12, which makes the next one-second window shorter.
-					PreTimeL = (int)CurrTimeL;
+					PreTimeL = CurrTimeL;
 					Debug.Log("swiped Left");
 				}
 				

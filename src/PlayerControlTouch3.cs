@@ -41,7 +41,7 @@ public partial class PlayerControlTouch3 : MonoBehaviour
 	public float CurrTimeR;
 	public float PreTimeR;
 	public float CurrTimeL;
-	public int PreTimeL;
+	public float PreTimeL;
 	public float CurrTimeU;
 	public float PreTimeU;
 	public float CurrTimeD;
@@ -341,9 +341,7 @@ public partial class PlayerControlTouch3 : MonoBehaviour
 				
 				if(diff > 1 && DownDiff > 1){
 					CanLeft = true;
-					// PreTimeL is an int, so the time is cut to whole seconds; the left-turn wait
-					// can end up to 1 second sooner than the right-turn wait.
-					PreTimeL = (int)CurrTimeL;
+					PreTimeL = CurrTimeL;
 					Debug.Log("swiped Left");
 				}
 			}

@@ -55,7 +55,7 @@ public class PlayerControlTouch4 : MonoBehaviour
     public float CurrTimeR;
     public float PreTimeR;
     public float CurrTimeL;
-    public int PreTimeL;
+    public float PreTimeL;
     public float CurrTimeU;
     public float PreTimeU;
     public float CurrTimeD;
@@ -393,9 +393,7 @@ public class PlayerControlTouch4 : MonoBehaviour
             {
 
                 CanLeft = true;
-                // The stored time is cut to whole seconds before the next 0.4 s comparison uses
-                // it.
-                PreTimeL = (int)CurrTimeL;
+                PreTimeL = CurrTimeL;
 
                 Debug.Log("swiped Left");
             }

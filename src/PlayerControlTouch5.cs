@@ -1103,6 +1103,7 @@ public void OnGUI()											// Intialise the gui
 				if(GUI.Button(new Rect(Screen.width/1.43f,Screen.height/1.15f,Screen.width/3.82f,Screen.height/8.39f),"Diffuse",button))
 				{
 					audio.PlayOneShot(ButtonSound);
+					CanHelp=false;
 					// Each bomb needs an exact count of red and brown presses; any other count
 					// sets off the blast, and both counts reset either way.
 					if(RedCount==3 && BrownCount==10)
@@ -1148,6 +1149,7 @@ public void OnGUI()											// Intialise the gui
 				if(GUI.Button(new Rect(Screen.width/2.06f,Screen.height/1.15f,Screen.width/3.82f,Screen.height/8.39f),"Diffuse",button))
 				{
 					audio.PlayOneShot(ButtonSound);	
+					CanHelp=false;
 					if(RedCount==7 && BrownCount==2)
 					{
 						RedCount=0;
@@ -1189,6 +1191,7 @@ public void OnGUI()											// Intialise the gui
 				if(GUI.Button(new Rect(Screen.width/1.59f,Screen.height/2.16f,Screen.width/3.82f,Screen.height/8.39f),"Diffuse",button))
 				{
 					audio.PlayOneShot(ButtonSound);	
+					CanHelp=false;
 					if(RedCount==6 && BrownCount==4)
 					{
 						RedCount=0;
@@ -1230,6 +1233,7 @@ public void OnGUI()											// Intialise the gui
 				if(GUI.Button(new Rect(Screen.width/1.44f,Screen.height/1.15f,Screen.width/3.82f,Screen.height/8.39f),"Diffuse",button))
 				{
 					audio.PlayOneShot(ButtonSound);	
+					CanHelp=false;
 					if(RedCount==10 && BrownCount==4)
 					{
 						RedCount=0;
@@ -1271,6 +1275,7 @@ public void OnGUI()											// Intialise the gui
 				if(GUI.Button(new Rect(Screen.width/1.44f,Screen.height/1.15f,Screen.width/3.82f,Screen.height/8.39f),"Diffuse",button))
 				{
 					audio.PlayOneShot(ButtonSound);	
+					CanHelp=false;
 					if(RedCount==11 && BrownCount==3)
 					{ 
 						RedCount=0;
@@ -1312,6 +1317,7 @@ public void OnGUI()											// Intialise the gui
 				if(GUI.Button(new Rect(Screen.width/2.06f,Screen.height/1.15f,Screen.width/3.82f,Screen.height/8.39f),"Diffuse",button))
 				{
 					audio.PlayOneShot(ButtonSound);
+					CanHelp=false;
 					if(RedCount==4 && BrownCount==1)
 					{
 						RedCount=0;

@@ -197,7 +197,16 @@ namespace UnityEngine
         Transform up;
         internal readonly List<Transform> children = new List<Transform>();
 
-        public Vector3 position { get { return at; } set { at = value; } }
+        /// <summary>Moving a transform moves its children by the same offset.</summary>
+        public Vector3 position
+        {
+            get { return at; }
+            set
+            {
+                foreach (Transform child in children) child.position = child.at + (value - at);
+                at = value;
+            }
+        }
         public Quaternion rotation { get { return turn; } set { turn = value; } }
 
         public Transform parent
@@ -214,13 +223,13 @@ namespace UnityEngine
         internal void Move(Vector3 position, Quaternion rotation) { at = position; turn = rotation; }
 
         /// <summary>Moves along the object's own axes.</summary>
-        public void Translate(Vector3 translation) { at = at + turn * translation; }
+        public void Translate(Vector3 translation) { position = at + turn * translation; }
 
         public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z)); }
 
         public void Translate(Vector3 translation, Space relativeTo)
         {
-            if (relativeTo == Space.World) at = at + translation;
+            if (relativeTo == Space.World) position = at + translation;
             else Translate(translation);
         }
 

@@ -266,9 +266,22 @@ public class LevelFiveTests : SceneTest
     {
         StaticCarCounting counting = Make("Counter", typeof(StaticCarCounting)).GetComponent<StaticCarCounting>();
         counting.CarCounting = Enumerable.Range(0, 4).Select(i => Make("Car" + i)).ToArray();
+        GameObject collider = At(Marker("CarCollider"), 0, 0, -5);
+        collider.transform.parent = counting.CarCounting[1].transform;
+        Clue2_L5_Cntrllr sniper = At(Make("CameraPlay", typeof(Camera), typeof(AudioSource), typeof(Clue2_L5_Cntrllr)), 0, 0, -10).GetComponent<Clue2_L5_Cntrllr>();
+        sniper.cars = counting.CarCounting;
+        sniper.particle = Make("Impact");
         PlayerPrefs.SetInt("Car1", 1);
         Host.Frame();
         Assert.Equal(new[] { 0f, -100f, 0f, 0f }, counting.CarCounting.Select(c => c.transform.position.y));
+        Assert.Equal(-100f, collider.transform.position.y);
+
+        Host.Hold(100, 100);
+        Host.Frame();
+        Host.Release(Screen.width / 2f - Screen.width / 8, Screen.height / 2f + (Screen.height / 4 + sniper.diff) / 2);
+        Host.Frame();
+        Assert.Equal(0, PlayerPrefs.GetInt("Carsno"));
+        Assert.False(counting.CarCounting[1] == null);
     }
 
     /// <summary>Into the Bads club, through the five hints, and into bomb area 1 with its wire clue open.</summary>
@@ -304,6 +317,13 @@ public class LevelFiveTests : SceneTest
         Assert.Contains(yeah, runner.audio.played);
         Host.Frame();
         Assert.True(runner.BombArea[0] == null);
+        Assert.Contains(Host.Shown, i => i.style == runner.pause);
+        Enter("Bomb2");
+        Host.Frame();
+        Host.TapButton(runner.BombTex);
+        Assert.False(Host.Shows("RED") || Host.Shows("BROWN"));
+        Host.TapButton(runner.help);
+        Assert.True(Host.Shows("RED"));
     }
 
     [Fact]

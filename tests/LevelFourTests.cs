@@ -94,6 +94,14 @@ public class LevelFourTests : SceneTest
         Swipe("right");
         Host.Frame();
         Assert.Equal(new Vector3(0, 0, -4), runner.rigidbody.velocity);
+        Host.Run(3.6f - Time.time);
+        Swipe("left");
+        Host.Frame();
+        Assert.Equal(new Vector3(4, 0, 0), runner.rigidbody.velocity);
+        Host.Run(0.2f);
+        Swipe("left");
+        Host.Frame();
+        Assert.Equal(new Vector3(4, 0, 0), runner.rigidbody.velocity);
     }
 
     [Fact]

@@ -131,7 +131,7 @@ public class LevelTwoThreeTests : SceneTest
     }
 
     [Fact]
-    public void LevelThreeSlideShortensTheCapsule()
+    public void LevelThreeSlideShortensTheCapsuleAndQuickTurnsAreDropped()
     {
         PlayerControlTouch3 runner = LevelThree();
         Host.Run(1.1f);
@@ -141,6 +141,14 @@ public class LevelTwoThreeTests : SceneTest
         Assert.Equal(0.0018f, runner.GetComponent<CapsuleCollider>().height);
         Host.Run(0.5f);
         Assert.Equal(0.018f, runner.GetComponent<CapsuleCollider>().height);
+        Host.Run(2.6f - Time.time);
+        Swipe("left");
+        Host.Frame();
+        Assert.Equal(new Vector3(-4, 0, 0), runner.rigidbody.velocity);
+        Host.Run(0.6f);
+        Swipe("left");
+        Host.Frame();
+        Assert.Equal(new Vector3(-4, 0, 0), runner.rigidbody.velocity);
     }
 
     Level3trg ClueReader(Vector3 force)
