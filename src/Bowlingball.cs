@@ -112,8 +112,8 @@ public class bowlingball : MonoBehaviour
         ChoiceCount = 0;
 		BallNumber = 1;
 		fallen = 0;
-		// An unset key reads 0, which makes OnGUI show the clue straight away.
-		StrikesRem = PlayerPrefs.GetInt("StrikesRem");
+		// An unset key reads 3, so a first launch asks for the three strikes.
+		StrikesRem = PlayerPrefs.GetInt("StrikesRem", 3);
 		Debug.Log (StrikesRem+"ss");
 	}
 	

@@ -13,6 +13,7 @@ public class Clue2_L5_Cntrllr : MonoBehaviour
     // Use this for initialization
     public virtual void Start()
     {
+        CarsBlasted = PlayerPrefs.GetInt("Carsno");
     }
 
     public int i;
@@ -66,9 +67,10 @@ public class Clue2_L5_Cntrllr : MonoBehaviour
         if (Input.GetMouseButtonUp(0))
         {
             audio.PlayOneShot(Sniper);
-            // Aims at the scope's centre instead of its corner. The y offset (h/4 + diff)/2 equals
-            // about w/8; for 1280x720 that is (180+140)/2 = 160 = 1280/8.
-            ray = Camera.main.ScreenPointToRay(new Vector3((Input.mousePosition.x) + (Screen.width / 8), Input.mousePosition.y - ((Screen.height / 4 + diff) / 2), 0));
+            // Aims at the scope's centre instead of its corner, with the scope held inside the right
+            // and bottom edges as drawn. The y offset (h/4 + diff)/2 equals about w/8; for 1280x720
+            // that is (180+140)/2 = 160 = 1280/8.
+            ray = Camera.main.ScreenPointToRay(new Vector3(Mathf.Min(Input.mousePosition.x, Screen.width - Screen.width / 4) + (Screen.width / 8), Mathf.Max(Input.mousePosition.y, Screen.width / 4) - ((Screen.height / 4 + diff) / 2), 0));
             if (Physics.Raycast(ray, out hit))
             {
                 // An impact effect is spawned on any hit. A car hit adds a second one.

@@ -37,8 +37,6 @@ public class Lev1Trg : MonoBehaviour
 				nokeyfound = true;
 				yield return new WaitForSeconds (2f);
 				nokeyfound = false;
-				// The trigger is removed after the wait, so the message shows only once.
-				Destroy(col.gameObject);
 			}
 		}
 		if (col.collider.name == "key")
@@ -49,6 +47,8 @@ public class Lev1Trg : MonoBehaviour
 			foundkeygui = true;
 			yield return new WaitForSeconds (2f);
 			foundkeygui = false;
+			// The key is gone by now, so no later check may read its collider.
+			yield break;
 		}
 		
 		if (col.collider.name == "LevelComplete")

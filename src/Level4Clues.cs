@@ -11,8 +11,8 @@ public class Level4Clues : MonoBehaviour {
 	public GUIStyle label;
 
 	/// <summary>
-	/// Unlike Level3trg there is no yield break, so after a clue's wait the remaining name checks
-	/// still run, each against the same name.
+	/// Unlike Level3trg only keys 2 and 3, already destroyed by then, end with yield break, so after
+	/// another clue's wait the remaining name checks still run, each against the same name.
 	/// </summary>
 	IEnumerator OnTriggerEnter (Collider col) {
 		if(col.collider.name=="AnimTrg1")
@@ -147,6 +147,7 @@ public class Level4Clues : MonoBehaviour {
 			foundkeygui2=true;
 			yield return new WaitForSeconds(2);
 			foundkeygui2=false;
+			yield break;
 		}
 		if(col.collider.name=="Doorkey3")
 		{
@@ -161,6 +162,7 @@ public class Level4Clues : MonoBehaviour {
 			foundkeygui3=true;
 			yield return new WaitForSeconds(2);
 			foundkeygui3=false;
+			yield break;
 		}
 		if(col.collider.name=="DoorTrigger1")	
 				if(foundkey1){

@@ -10,15 +10,15 @@ public class MenuControl : MonoBehaviour
         // Restores normal time flow on entering the menu, since a scene left paused at timeScale 0
         // would otherwise keep the menu frozen.
         Time.timeScale = (float)1;
-        int _tmp0 = (int)1;
-        // Levels 1 to 4 are written as completed on every launch, so right after Start the checks
-        // for Cube2 to Cube5 in Update all pass.
+        int _tmp0 = PlayerPrefs.GetInt("Level1_Completed");
+        // Levels 1 to 4 keep the completion the levels saved, so the checks for Cube2 to Cube5 in
+        // Update pass only for levels that were played through.
         PlayerPrefs.SetInt("Level1_Completed", _tmp0);
-        int _tmp1 = (int)1;
+        int _tmp1 = PlayerPrefs.GetInt("Level2_Completed");
         PlayerPrefs.SetInt("Level2_Completed", _tmp1);
-        int _tmp2 = (int)1;
+        int _tmp2 = PlayerPrefs.GetInt("Level3_Completed");
         PlayerPrefs.SetInt("Level3_Completed", _tmp2);
-        int _tmp3 = (int)1;
+        int _tmp3 = PlayerPrefs.GetInt("Level4_Completed");
         PlayerPrefs.SetInt("Level4_Completed", _tmp3);
         int _tmp4 = (int)0;
         // The remaining keys reset per-run progress on every launch. Scripts in the levels read
@@ -103,8 +103,8 @@ public class MenuControl : MonoBehaviour
                             LevCom = (bool)false;
                             int _tmp24 = HowCount;
                             // Each tap opens or advances the help pages. 1, 2 and 3 are the valid
-                            // pages. A count above 3 draws no page and no Prev/Next buttons.
-                            HowCount = ++_tmp24;
+                            // pages; a tap on page 3 closes the help, as Next there does.
+                            HowCount = ++_tmp24 % 4;
                             AudioSource _tmp25 = this.audio;
                             AudioClip buttons_26 = this.buttons;
                             _tmp25.PlayOneShot(buttons_26);

@@ -14,7 +14,9 @@ public class animationtesting : MonoBehaviour
 	
 	public void Update ()
 	{
-		animation.Play ("Runinunity_1");
+		// The run clip starts only when nothing plays, so it does not cut off the jump.
+		if (!animation.isPlaying)
+			animation.Play ("Runinunity_1");
 		if (Input.GetKeyDown (KeyCode.UpArrow))  
 			animation.CrossFade ("jump_1", 0.1f, PlayMode.StopAll);
 	}

@@ -38,16 +38,18 @@ public class gameover : MonoBehaviour
 
         // Floor of squared speed is 0 whenever speed is below 1, so slow movement also counts as
         // stopped.
-        if (Mathf.Floor(rigidbody.velocity.sqrMagnitude) == 0)
+        if (Mathf.Floor(rigidbody.velocity.sqrMagnitude) == 0 && fallcheck)
         {
             //Removing the life from the total live store.
             lives -= 1;
 
             // Here the remaining lives are saved in the player prefs.
             PlayerPrefs.SetInt("liferemain", lives);
-            // Without the "scoreset" touch, lives drop but the level never reloads.
+            // Only an armed check takes a life, and it is disarmed here, so one stop takes one life
+            // and queues one reload.
             if (fallcheck == checkvalue)
             {
+                fallcheck = false;
                 animation.Play("collapse");
                 yield return new WaitForSeconds(0.9f);
 

@@ -162,10 +162,11 @@ animation["Runinunity"].speed = 2;
 	}
 
 /// <summary>
-/// Jumping is allowed only while the body is below y = 0. It is checked every frame after input.
+/// Jumping is allowed only while the body is not rising or falling, at whatever height it runs. It
+/// is checked every frame after input.
 /// </summary>
 public void onground (){
-	if(rigidbody.position.y>=0)
+	if(Mathf.Abs(rigidbody.velocity.y)>0.1f)
 	jumpable = false;
 	else jumpable =true;
 	

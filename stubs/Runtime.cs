@@ -90,12 +90,12 @@ namespace UnityEngine
         }
     }
 
-    /// <summary>Kept in memory for the run; GetInt is 0 for a key never set.</summary>
+    /// <summary>Kept in memory for the run; GetInt gives the default, 0 unless named, for a key never set.</summary>
     public static class PlayerPrefs
     {
         static readonly Dictionary<string, int> ints = new Dictionary<string, int>();
 
-        public static int GetInt(string key) { int value; return ints.TryGetValue(key, out value) ? value : 0; }
+        public static int GetInt(string key, int defaultValue = 0) { int value; return ints.TryGetValue(key, out value) ? value : defaultValue; }
         public static void SetInt(string key, int value) { ints[key] = value; }
         public static void DeleteAll() { ints.Clear(); }
     }

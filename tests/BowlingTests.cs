@@ -7,10 +7,10 @@ public class BowlingTests : SceneTest
     bowlingball game;
     GameObject[] pins;
 
-    /// <summary>The bowling scene: its camera, the lane, ten pins and the ball with the game script, started.</summary>
-    bowlingball Bowling(int strikesLeft)
+    /// <summary>The bowling scene: its camera, the lane, ten pins and the ball with the game script, started; null leaves no strike count saved.</summary>
+    bowlingball Bowling(int? strikesLeft)
     {
-        PlayerPrefs.SetInt("StrikesRem", strikesLeft);
+        if (strikesLeft != null) PlayerPrefs.SetInt("StrikesRem", strikesLeft.Value);
         GameObject camera = MenuCamera();
         At(Make("Lane", typeof(BoxCollider)), 0, -4, 0).GetComponent<BoxCollider>().size = new Vector3(20, 2, 1);
         pins = Enumerable.Range(0, 10).Select(i => Make("Pin" + i)).ToArray();
@@ -56,7 +56,7 @@ public class BowlingTests : SceneTest
     [Fact]
     public void StrikeFromAPlacedAndSetBall()
     {
-        Bowling(3);
+        Bowling(null);
         Assert.True(Host.Shows("Get 3 more continous strikes to \n find address"));
         Host.TapButton("START");
         Host.TapButton(game.style4);

@@ -197,6 +197,7 @@ public class LevelFiveTests : SceneTest
     [Fact]
     public void LiveInClubPlaysOneCarShootingRound()
     {
+        PlayerPrefs.SetInt("Carsno", 2);
         Level(true);
         GameObject car = Make("Car0");
         At(Marker("CarCollider"), 0, 0, -5).transform.parent = car.transform;
@@ -223,7 +224,7 @@ public class LevelFiveTests : SceneTest
         Host.Frame();
         Assert.Contains(sniper.Sniper, sniper.audio.played);
         Assert.Equal(2, Host.Objects.Count(o => o.name == "Impact(Clone)"));
-        Assert.Equal(1, PlayerPrefs.GetInt("Carsno"));
+        Assert.Equal(3, PlayerPrefs.GetInt("Carsno"));
         Assert.Equal(1, PlayerPrefs.GetInt("Car0"));
         Assert.True(car == null);
 
@@ -262,7 +263,7 @@ public class LevelFiveTests : SceneTest
     }
 
     [Fact]
-    public void MarkedCarsAreMovedAway()
+    public void MarkedCarsAreMovedAwayAndEdgeShotsAimAtTheDrawnScope()
     {
         StaticCarCounting counting = Make("Counter", typeof(StaticCarCounting)).GetComponent<StaticCarCounting>();
         counting.CarCounting = Enumerable.Range(0, 4).Select(i => Make("Car" + i)).ToArray();
@@ -282,6 +283,15 @@ public class LevelFiveTests : SceneTest
         Host.Frame();
         Assert.Equal(0, PlayerPrefs.GetInt("Carsno"));
         Assert.False(counting.CarCounting[1] == null);
+
+        float pixels = Screen.height / 10f;
+        At(Marker("CarCollider"), (Screen.width / 2f - Screen.width / 8) / pixels, 0, -5).transform.parent = counting.CarCounting[2].transform;
+        Host.Hold(Screen.width - 20, Screen.height / 2f + Screen.width / 8);
+        Host.Frame();
+        Host.Release(Screen.width - 20, Screen.height / 2f + Screen.width / 8);
+        Host.Frame();
+        Assert.Equal(1, PlayerPrefs.GetInt("Carsno"));
+        Assert.True(counting.CarCounting[2] == null);
     }
 
     /// <summary>Into the Bads club, through the five hints, and into bomb area 1 with its wire clue open.</summary>

@@ -233,7 +233,7 @@ public class LevelOneTests : SceneTest
     }
 
     [Fact]
-    public void GateWithoutTheKeySaysSoAndGoes()
+    public void GateWithoutTheKeySaysSoUntilTheKeyIsFound()
     {
         Lev1Trg keys = Make("Player", typeof(AudioSource), typeof(BoxCollider), typeof(Lev1Trg)).GetComponent<Lev1Trg>();
         GameObject gateTrigger = Marker("GateTrg");
@@ -243,6 +243,12 @@ public class LevelOneTests : SceneTest
         Assert.Equal(0, PlayerPrefs.GetInt("Lev1Trg"));
         Host.Run(2);
         Assert.False(Host.Shows("No Key"));
+        Assert.False(gateTrigger == null);
+
+        Host.TriggerEnter(keys.gameObject, Marker("key"));
+        Host.TriggerEnter(keys.gameObject, gateTrigger);
+        Host.Frame();
+        Assert.Equal(1, PlayerPrefs.GetInt("Lev1Trg"));
         Assert.True(gateTrigger == null);
     }
 

@@ -23,16 +23,21 @@ public class MenuTests : SceneTest
     }
 
     [Fact]
-    public void MenuLaunchRestoresTimeAndWritesProgress()
+    public void MenuLaunchRestoresTimeAndKeepsLevelProgress()
     {
         Time.timeScale = 0;
         PlayerPrefs.SetInt("lifes", 2);
         PlayerPrefs.SetInt("Car3", 0);
+        PlayerPrefs.SetInt("Level1_Completed", 1);
         Menu();
+        GameObject cube3 = Marker("Cube3");
         Host.Frame();
         Assert.Equal(1f, Time.timeScale);
-        foreach (string key in new[] { "Level1_Completed", "Level2_Completed", "Level3_Completed", "Level4_Completed", "Car3" })
-            Assert.Equal(1, PlayerPrefs.GetInt(key));
+        Assert.Equal(1, PlayerPrefs.GetInt("Level1_Completed"));
+        Assert.Equal(1, PlayerPrefs.GetInt("Car3"));
+        TapOn(cube3);
+        Assert.Equal(0, PlayerPrefs.GetInt("Cube3"));
+        Assert.True(menu.LevCom);
         Assert.Equal(3, PlayerPrefs.GetInt("StrikesRem"));
         Assert.Equal(0, PlayerPrefs.GetInt("lifes"));
     }
@@ -45,6 +50,7 @@ public class MenuTests : SceneTest
         GameObject credits = At(Marker("Credits"), 2, 3, 0), exit = At(Marker("Exit"), 6, 3, 0);
         GameObject cube1 = At(Marker("Cube1"), -6, 0, 0), cube3 = At(Marker("Cube3"), 0, 0, 0), cube6 = At(Marker("Cube6"), 6, 0, 0);
         menu.cred = Make("cred").transform;
+        PlayerPrefs.SetInt("Level2_Completed", 1);
         Host.Frame();
 
         TapOn(how);

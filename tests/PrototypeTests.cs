@@ -49,15 +49,18 @@ public class PrototypeTests : SceneTest
         runner.minforce = 10;
         Host.Frame();
         Host.TapButton("Start..!");
-        runner.transform.position = new Vector3(0, -0.5f, 0);
+        runner.transform.position = new Vector3(0, 0.95f, 0);
         runner.rigidbody.velocity = new Vector3(0, 0, 5);
         Host.Frame();
         Host.Key(KeyCode.UpArrow);
         Host.Frame();
-        Assert.Equal(0.2f, runner.transform.position.y, 4);
+        Assert.Equal(1.65f, runner.transform.position.y, 4);
+        runner.rigidbody.velocity = new Vector3(0, -2, 5);
+        Host.Frame();
         Host.Key(KeyCode.UpArrow);
         Host.Frame();
-        Assert.Equal(0.2f, runner.transform.position.y, 4);
+        Assert.Equal(1.65f, runner.transform.position.y, 4);
+        runner.rigidbody.velocity = new Vector3(0, 0, 5);
         Host.Key(KeyCode.DownArrow);
         Host.Frame();
         Assert.Equal("slide", LastClip(runner));
@@ -156,6 +159,8 @@ public class PrototypeTests : SceneTest
         Assert.Equal(new[] { "running" }, anmBody.animation.played);
         Assert.Equal(new[] { "running" }, triggered.animation.played);
         Assert.Equal("jump_1", LastClip(testing));
+        Host.Frame();
+        Assert.Equal("jump_1", LastClip(testing));
     }
 
     [Fact]
@@ -177,7 +182,7 @@ public class PrototypeTests : SceneTest
     {
         gameover over = Body<gameover>();
         Host.Frame();
-        Assert.Equal(-1, PlayerPrefs.GetInt("liferemain"));
+        Assert.Equal(0, PlayerPrefs.GetInt("liferemain"));
         Assert.Empty(Host.Levels);
 
         Host.Collide(over.gameObject, Marker("scoreset"));
@@ -186,7 +191,8 @@ public class PrototypeTests : SceneTest
         Assert.Equal(2, PlayerPrefs.GetInt("liferemain"));
         Assert.Equal("collapse", LastClip(over));
         Host.Run(0.9f);
-        Assert.Equal("level1", Host.LastLevel);
+        Assert.Equal(2, over.lives);
+        Assert.Equal(new object[] { "level1" }, Host.Levels);
     }
 
     [Fact]
