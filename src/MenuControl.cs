@@ -9,47 +9,30 @@ public class MenuControl : MonoBehaviour
     {
         // Restores normal time flow on entering the menu, since a scene left paused at timeScale 0
         // would otherwise keep the menu frozen.
-        Time.timeScale = (float)1;
-        int _tmp0 = PlayerPrefs.GetInt("Level1_Completed");
+        Time.timeScale = 1f;
         // Levels 1 to 4 keep the completion the levels saved, so the checks for Cube2 to Cube5 in
         // Update pass only for levels that were played through.
-        PlayerPrefs.SetInt("Level1_Completed", _tmp0);
-        int _tmp1 = PlayerPrefs.GetInt("Level2_Completed");
-        PlayerPrefs.SetInt("Level2_Completed", _tmp1);
-        int _tmp2 = PlayerPrefs.GetInt("Level3_Completed");
-        PlayerPrefs.SetInt("Level3_Completed", _tmp2);
-        int _tmp3 = PlayerPrefs.GetInt("Level4_Completed");
-        PlayerPrefs.SetInt("Level4_Completed", _tmp3);
-        int _tmp4 = (int)0;
+        PlayerPrefs.SetInt("Level1_Completed", PlayerPrefs.GetInt("Level1_Completed"));
+        PlayerPrefs.SetInt("Level2_Completed", PlayerPrefs.GetInt("Level2_Completed"));
+        PlayerPrefs.SetInt("Level3_Completed", PlayerPrefs.GetInt("Level3_Completed"));
+        PlayerPrefs.SetInt("Level4_Completed", PlayerPrefs.GetInt("Level4_Completed"));
         // The remaining keys reset per-run progress on every launch. Scripts in the levels read
         // these flags, so they start each session from these values.
-        PlayerPrefs.SetInt("BowlingCompleted", _tmp4);
-        int _tmp5 = (int)3;
+        PlayerPrefs.SetInt("BowlingCompleted", 0);
         // Three strikes are granted again on every launch.
-        PlayerPrefs.SetInt("StrikesRem", _tmp5);
-        int _tmp6 = (int)0;
-        PlayerPrefs.SetInt("lifes", _tmp6);
-        int _tmp7 = (int)0;
-        PlayerPrefs.SetInt("Clue2Comp", _tmp7);
-        int _tmp8 = (int)0;
-        PlayerPrefs.SetInt("Clue3Completed", _tmp8);
-        int _tmp9 = (int)0;
-        PlayerPrefs.SetInt("foundkey", _tmp9);
-        int _tmp10 = (int)0;
-        PlayerPrefs.SetInt("foundkeycoll", _tmp10);
-        int _tmp11 = (int)0;
-        PlayerPrefs.SetInt("Clue3Visited", _tmp11);
-        int _tmp12 = (int)0;
-        PlayerPrefs.SetInt("Car0", _tmp12);
-        int _tmp13 = (int)0;
-        PlayerPrefs.SetInt("Car1", _tmp13);
-        int _tmp14 = (int)0;
-        PlayerPrefs.SetInt("Car2", _tmp14);
-        int _tmp15 = (int)1;
+        PlayerPrefs.SetInt("StrikesRem", 3);
+        PlayerPrefs.SetInt("lifes", 0);
+        PlayerPrefs.SetInt("Clue2Comp", 0);
+        PlayerPrefs.SetInt("Clue3Completed", 0);
+        PlayerPrefs.SetInt("foundkey", 0);
+        PlayerPrefs.SetInt("foundkeycoll", 0);
+        PlayerPrefs.SetInt("Clue3Visited", 0);
+        PlayerPrefs.SetInt("Car0", 0);
+        PlayerPrefs.SetInt("Car1", 0);
+        PlayerPrefs.SetInt("Car2", 0);
         // Car3 alone starts at 1 while Car0 to Car2 start at 0.
-        PlayerPrefs.SetInt("Car3", _tmp15);
-        int _tmp16 = (int)0;
-        PlayerPrefs.SetInt("Clue2Visited", _tmp16);
+        PlayerPrefs.SetInt("Car3", 1);
+        PlayerPrefs.SetInt("Clue2Visited", 0);
     }
 
     public virtual void Update()
@@ -67,10 +50,8 @@ public class MenuControl : MonoBehaviour
                 {
                     // Every handled button except Cube6 clears LevCom, which hides the "Complete
                     // Previous Level" label that a locked cube may have raised.
-                    LevCom = (bool)false;
-                    AudioSource _tmp17 = this.audio;
-                    AudioClip buttons_18 = this.buttons;
-                    _tmp17.PlayOneShot(buttons_18);
+                    LevCom = false;
+                    this.audio.PlayOneShot(this.buttons);
                     // The click sound starts just before Quit, so it may be cut short.
                     Application.Quit();
                 }
@@ -79,18 +60,14 @@ public class MenuControl : MonoBehaviour
                 {
                     if (this.hit.transform.name == "PlayButton")
                     {
-                        LevCom = (bool)false;
-                        int _tmp19 = (int)0;
+                        LevCom = false;
                         // Starting play closes any open help page by setting the page counter back
                         // to 0.
-                        HowCount = _tmp19;
+                        HowCount = 0;
                         pressed = true;
-                        float _tmp20 = Time.time;
-                        StartTime = _tmp20;
+                        StartTime = Time.time;
                         this.animation.Play("clicked");
-                        AudioSource _tmp22 = this.audio;
-                        AudioClip buttons_23 = this.buttons;
-                        _tmp22.PlayOneShot(buttons_23);
+                        this.audio.PlayOneShot(this.buttons);
                         // This is a one-shot flag for some other script to pick up; this class
                         // never reads it.
                         PlayerPrefs.SetInt("PlayAnimation", 1);
@@ -100,28 +77,22 @@ public class MenuControl : MonoBehaviour
                     {
                         if (this.hit.transform.name == "HowToPlay")
                         {
-                            LevCom = (bool)false;
-                            int _tmp24 = HowCount;
+                            LevCom = false;
                             // Each tap opens or advances the help pages. 1, 2 and 3 are the valid
                             // pages; a tap on page 3 closes the help, as Next there does.
-                            HowCount = ++_tmp24 % 4;
-                            AudioSource _tmp25 = this.audio;
-                            AudioClip buttons_26 = this.buttons;
-                            _tmp25.PlayOneShot(buttons_26);
+                            HowCount = (HowCount + 1) % 4;
+                            this.audio.PlayOneShot(this.buttons);
                         }
 
                         else
                         {
                             if (this.hit.transform.name == "Cube1")
                             {
-                                LevCom = (bool)false;
-                                int _tmp27 = (int)1;
+                                LevCom = false;
                                 // Marks which level cube was chosen. Cube1 has no prerequisite and
                                 // is never locked.
-                                PlayerPrefs.SetInt("Cube1", _tmp27);
-                                AudioSource _tmp28 = this.audio;
-                                AudioClip buttons_29 = this.buttons;
-                                _tmp28.PlayOneShot(buttons_29);
+                                PlayerPrefs.SetInt("Cube1", 1);
+                                this.audio.PlayOneShot(this.buttons);
                             }
 
                             else
@@ -131,15 +102,11 @@ public class MenuControl : MonoBehaviour
                                     // Each cube N is unlocked by Level(N-1)_Completed being
                                     // exactly 1. Any other value, including the 0 default for a
                                     // missing key, keeps it locked.
-                                    int _tmp30 = PlayerPrefs.GetInt("Level1_Completed");
-                                    if (_tmp30 == 1)
+                                    if (PlayerPrefs.GetInt("Level1_Completed") == 1)
                                     {
-                                        LevCom = (bool)false;
-                                        int _tmp31 = (int)1;
-                                        PlayerPrefs.SetInt("Cube2", _tmp31);
-                                        AudioSource _tmp32 = this.audio;
-                                        AudioClip buttons_33 = this.buttons;
-                                        _tmp32.PlayOneShot(buttons_33);
+                                        LevCom = false;
+                                        PlayerPrefs.SetInt("Cube2", 1);
+                                        this.audio.PlayOneShot(this.buttons);
                                     }
 
                                     else
@@ -156,15 +123,11 @@ public class MenuControl : MonoBehaviour
                                 {
                                     if (this.hit.transform.name == "Cube3")
                                     {
-                                        int _tmp34 = PlayerPrefs.GetInt("Level2_Completed");
-                                        if (_tmp34 == 1)
+                                        if (PlayerPrefs.GetInt("Level2_Completed") == 1)
                                         {
-                                            LevCom = (bool)false;
-                                            int _tmp35 = (int)1;
-                                            PlayerPrefs.SetInt("Cube3", _tmp35);
-                                            AudioSource _tmp36 = this.audio;
-                                            AudioClip buttons_37 = this.buttons;
-                                            _tmp36.PlayOneShot(buttons_37);
+                                            LevCom = false;
+                                            PlayerPrefs.SetInt("Cube3", 1);
+                                            this.audio.PlayOneShot(this.buttons);
                                         }
 
                                         else
@@ -178,15 +141,11 @@ public class MenuControl : MonoBehaviour
                                     {
                                         if (this.hit.transform.name == "Cube4")
                                         {
-                                            int _tmp38 = PlayerPrefs.GetInt("Level3_Completed");
-                                            if (_tmp38 == 1)
+                                            if (PlayerPrefs.GetInt("Level3_Completed") == 1)
                                             {
-                                                LevCom = (bool)false;
-                                                int _tmp39 = (int)1;
-                                                PlayerPrefs.SetInt("Cube4", _tmp39);
-                                                AudioSource _tmp40 = this.audio;
-                                                AudioClip buttons_41 = this.buttons;
-                                                _tmp40.PlayOneShot(buttons_41);
+                                                LevCom = false;
+                                                PlayerPrefs.SetInt("Cube4", 1);
+                                                this.audio.PlayOneShot(this.buttons);
                                             }
 
                                             else
@@ -200,15 +159,11 @@ public class MenuControl : MonoBehaviour
                                         {
                                             if (this.hit.transform.name == "Cube5")
                                             {
-                                                int _tmp42 = PlayerPrefs.GetInt("Level4_Completed");
-                                                if (_tmp42 == 1)
+                                                if (PlayerPrefs.GetInt("Level4_Completed") == 1)
                                                 {
-                                                    LevCom = (bool)false;
-                                                    int _tmp43 = (int)1;
-                                                    PlayerPrefs.SetInt("Cube5", _tmp43);
-                                                    AudioSource _tmp44 = this.audio;
-                                                    AudioClip buttons_45 = this.buttons;
-                                                    _tmp44.PlayOneShot(buttons_45);
+                                                    LevCom = false;
+                                                    PlayerPrefs.SetInt("Cube5", 1);
+                                                    this.audio.PlayOneShot(this.buttons);
                                                 }
 
                                                 else
@@ -226,28 +181,22 @@ public class MenuControl : MonoBehaviour
                                                     // is not cleared here, so a warning that is showing
                                                     // stays visible.
                                                     Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.moregames");
-                                                    AudioSource _tmp46 = this.audio;
-                                                    AudioClip buttons_47 = this.buttons;
-                                                    _tmp46.PlayOneShot(buttons_47);
+                                                    this.audio.PlayOneShot(this.buttons);
                                                 }
 
                                                 else
                                                 {
                                                     if (this.hit.transform.name == "Credits")
                                                     {
-                                                        LevCom = (bool)false;
+                                                        LevCom = false;
                                                         // The credits prefab is spawned at a fixed world
                                                         // position, so it only shows if the menu camera
                                                         // looks at that spot.
-                                                        Transform _tmp48 = (Transform)UnityEngine.Object.Instantiate(this.cred, new Vector3((float)1012.27, (float)0.8313708, (float)311.2401), Quaternion.identity);
-                                                        TimeSpan _tmp49 = TimeSpan.FromSeconds(5);
-                                                        TimeSpan _tmp50 = _tmp49;
+                                                        Transform credits = (Transform)UnityEngine.Object.Instantiate(this.cred, new Vector3(1012.27f, 0.8313708f, 311.2401f), Quaternion.identity);
                                                         // Each tap spawns a separate copy, and each copy
                                                         // removes itself 5 seconds after it was created.
-                                                        UnityEngine.Object.Destroy((UnityEngine.Object)_tmp48.gameObject, (float)_tmp50.TotalSeconds);
-                                                        AudioSource _tmp51 = this.audio;
-                                                        AudioClip buttons_52 = this.buttons;
-                                                        _tmp51.PlayOneShot(buttons_52);
+                                                        UnityEngine.Object.Destroy(credits.gameObject, 5f);
+                                                        this.audio.PlayOneShot(this.buttons);
                                                     }
 
                                                 }
@@ -280,24 +229,24 @@ public class MenuControl : MonoBehaviour
     /// </summary>
     public virtual void OnGUI()
     {
-        if ((bool)LevCom)
+        if (LevCom)
         {
             // This stays visible on every frame while LevCom is true.
-            GUI.Label(new Rect(Screen.width / (float)3.64, Screen.height / (float)1.26, Screen.width / (float)2.31, Screen.height / (float)7.37), "Complete Previous Level", this.LevStyle);
+            GUI.Label(new Rect(Screen.width / 3.64f, Screen.height / 1.26f, Screen.width / 2.31f, Screen.height / 7.37f), "Complete Previous Level", this.LevStyle);
         }
 
         if (this.HowCount == 1)
         {
-            GUI.Label(new Rect(Screen.width / (float)2.41, Screen.height / (float)4.04, Screen.width / (float)1.95, Screen.height / (float)2.49), "->Swipe Up, Down, Left, Right \n to control..! \n ->Tilt to move Left/Right", this.HowTPlay);
+            GUI.Label(new Rect(Screen.width / 2.41f, Screen.height / 4.04f, Screen.width / 1.95f, Screen.height / 2.49f), "->Swipe Up, Down, Left, Right \n to control..! \n ->Tilt to move Left/Right", this.HowTPlay);
             // Button height also uses Screen.width, so the Prev and Next buttons stay square
             // (1920/6.73 ≈ 285 px each side).
-            if (GUI.Button(new Rect(Screen.width / (float)2.42, Screen.height / (float)1.35, Screen.width / (float)6.73, Screen.width / (float)6.73), string.Empty, this.Prev))
+            if (GUI.Button(new Rect(Screen.width / 2.42f, Screen.height / 1.35f, Screen.width / 6.73f, Screen.width / 6.73f), string.Empty, this.Prev))
             {
                 // Prev on page 1 brings the count to 0, which closes the help.
                 this.HowCount--;
                 this.audio.PlayOneShot(this.buttons);
             }
-            if (GUI.Button(new Rect(Screen.width / (float)1.28, Screen.height / (float)1.35, Screen.width / (float)6.73, Screen.width / (float)6.73), string.Empty, this.Next))
+            if (GUI.Button(new Rect(Screen.width / 1.28f, Screen.height / 1.35f, Screen.width / 6.73f, Screen.width / 6.73f), string.Empty, this.Next))
             {
                 this.HowCount++;
                 this.audio.PlayOneShot(this.buttons);
@@ -308,13 +257,13 @@ public class MenuControl : MonoBehaviour
         // the page 2 block then draws in the same OnGUI pass.
         if (this.HowCount == 2)
         {
-            GUI.Label(new Rect(Screen.width / (float)2.41, Screen.height / (float)4.04, Screen.width / (float)1.95, Screen.height / (float)2.49), "->Find the way out of prison\n to home after 5 levels", this.HowTPlay);
-            if (GUI.Button(new Rect(Screen.width / (float)2.42, Screen.height / (float)1.35, Screen.width / (float)6.73, Screen.width / (float)6.73), string.Empty, this.Prev))
+            GUI.Label(new Rect(Screen.width / 2.41f, Screen.height / 4.04f, Screen.width / 1.95f, Screen.height / 2.49f), "->Find the way out of prison\n to home after 5 levels", this.HowTPlay);
+            if (GUI.Button(new Rect(Screen.width / 2.42f, Screen.height / 1.35f, Screen.width / 6.73f, Screen.width / 6.73f), string.Empty, this.Prev))
             {
                 this.HowCount--;
                 this.audio.PlayOneShot(this.buttons);
             }
-            if (GUI.Button(new Rect(Screen.width / (float)1.28, Screen.height / (float)1.35, Screen.width / (float)6.73, Screen.width / (float)6.73), string.Empty, this.Next))
+            if (GUI.Button(new Rect(Screen.width / 1.28f, Screen.height / 1.35f, Screen.width / 6.73f, Screen.width / 6.73f), string.Empty, this.Next))
             {
                 this.HowCount++;
                 this.audio.PlayOneShot(this.buttons);
@@ -323,13 +272,13 @@ public class MenuControl : MonoBehaviour
 
         if (this.HowCount == 3)
         {
-            GUI.Label(new Rect(Screen.width / (float)2.41, Screen.height / (float)4.04, Screen.width / (float)1.95, Screen.height / (float)2.49), "->Find the way to door\n in first three levels\n", this.HowTPlay);
-            if (GUI.Button(new Rect(Screen.width / (float)2.42, Screen.height / (float)1.35, Screen.width / (float)6.73, Screen.width / (float)6.73), string.Empty, this.Prev))
+            GUI.Label(new Rect(Screen.width / 2.41f, Screen.height / 4.04f, Screen.width / 1.95f, Screen.height / 2.49f), "->Find the way to door\n in first three levels\n", this.HowTPlay);
+            if (GUI.Button(new Rect(Screen.width / 2.42f, Screen.height / 1.35f, Screen.width / 6.73f, Screen.width / 6.73f), string.Empty, this.Prev))
             {
                 this.HowCount--;
                 this.audio.PlayOneShot(this.buttons);
             }
-            if (GUI.Button(new Rect(Screen.width / (float)1.28, Screen.height / (float)1.35, Screen.width / (float)6.73, Screen.width / (float)6.73), string.Empty, this.Next))
+            if (GUI.Button(new Rect(Screen.width / 1.28f, Screen.height / 1.35f, Screen.width / 6.73f, Screen.width / 6.73f), string.Empty, this.Next))
             {
                 // Next on the last page closes the help instead of going to page 4.
                 this.HowCount = 0;
@@ -374,24 +323,22 @@ public class ObsAnima1 : MonoBehaviour
     public virtual void Start()
     {
         // The playback speed is fixed once here; animation.Play later uses this state's speed.
-        this.animation["obsanima1"].speed = (float)1;
+        this.animation["obsanima1"].speed = 1f;
     }
 
     public virtual void Update()
     {
         // GetInt returns 0 for a missing key, so the animation stays idle until another script
         // writes 1.
-        object _tmp0 = PlayerPrefs.GetInt("PlayAnim1");
-        this.CanPlay = _tmp0;
+        this.CanPlay = PlayerPrefs.GetInt("PlayAnim1");
         // CanPlay holds a boxed int, so Boo's runtime equality is used for comparing by value with
         // 1.
         if (RuntimeServices.EqualityOperator(this.CanPlay, 1))
         {
             this.animation.Play("obsanima1");
-            int _tmp1 = (int)0;
             // The flag is reset right after playing so that the animation is not restarted on the
             // next frame. Setting it to 1 again replays it.
-            PlayerPrefs.SetInt("PlayAnim1", _tmp1);
+            PlayerPrefs.SetInt("PlayAnim1", 0);
         }
 
     }
@@ -409,18 +356,16 @@ public class ObsAnima2 : MonoBehaviour
     public virtual void Start()
     {
         // This obstacle runs at 1.5x, faster than the other three.
-        this.animation["obsanima2"].speed = (float)1.5;
+        this.animation["obsanima2"].speed = 1.5f;
     }
 
     public virtual void Update()
     {
-        object _tmp0 = PlayerPrefs.GetInt("PlayAnim2");
-        this.CanPlay = _tmp0;
+        this.CanPlay = PlayerPrefs.GetInt("PlayAnim2");
         if (RuntimeServices.EqualityOperator(this.CanPlay, 1))
         {
             this.animation.Play("obsanima2");
-            int _tmp1 = (int)0;
-            PlayerPrefs.SetInt("PlayAnim2", _tmp1);
+            PlayerPrefs.SetInt("PlayAnim2", 0);
         }
 
     }
@@ -437,18 +382,16 @@ public class ObsAnima3 : MonoBehaviour
 {
     public virtual void Start()
     {
-        this.animation["obsanima3"].speed = (float)1;
+        this.animation["obsanima3"].speed = 1f;
     }
 
     public virtual void Update()
     {
-        object _tmp0 = PlayerPrefs.GetInt("PlayAnim3");
-        this.CanPlay = _tmp0;
+        this.CanPlay = PlayerPrefs.GetInt("PlayAnim3");
         if (RuntimeServices.EqualityOperator(this.CanPlay, 1))
         {
             this.animation.Play("obsanima3");
-            int _tmp1 = (int)0;
-            PlayerPrefs.SetInt("PlayAnim3", _tmp1);
+            PlayerPrefs.SetInt("PlayAnim3", 0);
         }
 
     }
@@ -465,18 +408,16 @@ public class ObsAnima4 : MonoBehaviour
 {
     public virtual void Start()
     {
-        this.animation["obsanima4"].speed = (float)1;
+        this.animation["obsanima4"].speed = 1f;
     }
 
     public virtual void Update()
     {
-        object _tmp0 = PlayerPrefs.GetInt("PlayAnim4");
-        this.CanPlay = _tmp0;
+        this.CanPlay = PlayerPrefs.GetInt("PlayAnim4");
         if (RuntimeServices.EqualityOperator(this.CanPlay, 1))
         {
             this.animation.Play("obsanima4");
-            int _tmp1 = (int)0;
-            PlayerPrefs.SetInt("PlayAnim4", _tmp1);
+            PlayerPrefs.SetInt("PlayAnim4", 0);
         }
 
     }
@@ -497,18 +438,16 @@ public class PlayAnim : MonoBehaviour
     public virtual void Start()
     {
         // At double speed, the door animation finishes in half its authored length.
-        this.animation["door1open"].speed = (float)2;
+        this.animation["door1open"].speed = 2f;
     }
 
     public virtual void Update()
     {
-        object _tmp0 = PlayerPrefs.GetInt("1keyfound");
-        this.IsKeyFound = _tmp0;
+        this.IsKeyFound = PlayerPrefs.GetInt("1keyfound");
         if (RuntimeServices.EqualityOperator(this.IsKeyFound, 1))
         {
             this.animation.Play("door1open");
-            int _tmp1 = (int)0;
-            PlayerPrefs.SetInt("1keyfound", _tmp1);
+            PlayerPrefs.SetInt("1keyfound", 0);
         }
 
     }
@@ -528,18 +467,16 @@ public class PlayAnim2 : MonoBehaviour
 {
     public virtual void Start()
     {
-        this.animation["door1open"].speed = (float)2;
+        this.animation["door1open"].speed = 2f;
     }
 
     public virtual void Update()
     {
-        object _tmp0 = PlayerPrefs.GetInt("2keyfound");
-        this.IsKeyFound = _tmp0;
+        this.IsKeyFound = PlayerPrefs.GetInt("2keyfound");
         if (RuntimeServices.EqualityOperator(this.IsKeyFound, 1))
         {
             this.animation.Play("door1open");
-            int _tmp1 = (int)0;
-            PlayerPrefs.SetInt("2keyfound", _tmp1);
+            PlayerPrefs.SetInt("2keyfound", 0);
         }
 
     }
@@ -559,19 +496,17 @@ public class PlayAnim3 : MonoBehaviour
 {
     public virtual void Start()
     {
-        this.animation["finaldooropen"].speed = (float)1;
+        this.animation["finaldooropen"].speed = 1f;
     }
 
     public virtual void Update()
     {
-        object _tmp0 = PlayerPrefs.GetInt("3keyfound");
-        this.IsKeyFound = _tmp0;
+        this.IsKeyFound = PlayerPrefs.GetInt("3keyfound");
         if (RuntimeServices.EqualityOperator(this.IsKeyFound, 1))
         {
             // The flag is reset after Play, so each write of 1 opens the door once.
             this.animation.Play("finaldooropen");
-            int _tmp1 = (int)0;
-            PlayerPrefs.SetInt("3keyfound", _tmp1);
+            PlayerPrefs.SetInt("3keyfound", 0);
         }
 
     }
