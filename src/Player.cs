@@ -9,21 +9,18 @@ public class Player : MonoBehaviour
         // Clears horizontal velocity, then starts the run along +z at 5 only if the body has no
         // vertical motion.
         Vector3 velocity;
-        int a = 0;
         velocity = rigidbody.velocity;
-        velocity.z = a;
+        velocity.z = 0;
         rigidbody.velocity = velocity;
-        int b = 0;
         velocity = rigidbody.velocity;
-        velocity.x = b;
+        velocity.x = 0;
         rigidbody.velocity = velocity;
         if ((rigidbody.velocity.z == 0) && (rigidbody.velocity.x == 0))
         {
             if (rigidbody.velocity.y == 0)
             {
-                int c = 5;
                 velocity = rigidbody.velocity;
-                velocity.z = c;
+                velocity.z = 5;
                 rigidbody.velocity = velocity;
             }
         }
@@ -40,24 +37,20 @@ public class Player : MonoBehaviour
             // speed at 5.
             if (Input.GetKeyDown(KeyCode.RightArrow))
             {
-                int a = 0;
                 velocity = rigidbody.velocity;
-                velocity.z = a;
+                velocity.z = 0;
                 rigidbody.velocity = velocity;
-                int b = 5;
                 velocity = rigidbody.velocity;
-                velocity.x = b;
+                velocity.x = 5;
                 rigidbody.velocity = velocity;
             }
             if (Input.GetKeyDown(KeyCode.LeftArrow))
             {
-                int c = 0;
                 velocity = rigidbody.velocity;
-                velocity.z = c;
+                velocity.z = 0;
                 rigidbody.velocity = velocity;
-                int d = -5;
                 velocity = rigidbody.velocity;
-                velocity.x = d;
+                velocity.x = -5;
                 rigidbody.velocity = velocity;
             }
         }
@@ -68,24 +61,20 @@ public class Player : MonoBehaviour
             {
                 if (Input.GetKeyDown(KeyCode.RightArrow))
                 {
-                    int e = 0;
                     velocity = rigidbody.velocity;
-                    velocity.z = e;
+                    velocity.z = 0;
                     rigidbody.velocity = velocity;
-                    int f = -5;
                     velocity = rigidbody.velocity;
-                    velocity.x = f;
+                    velocity.x = -5;
                     rigidbody.velocity = velocity;
                 }
                 if (Input.GetKeyDown(KeyCode.LeftArrow))
                 {
-                    int g = 0;
                     velocity = rigidbody.velocity;
-                    velocity.z = g;
+                    velocity.z = 0;
                     rigidbody.velocity = velocity;
-                    int h = 5;
                     velocity = rigidbody.velocity;
-                    velocity.x = h;
+                    velocity.x = 5;
                     rigidbody.velocity = velocity;
                 }
             }
@@ -96,24 +85,20 @@ public class Player : MonoBehaviour
                 {
                     if (Input.GetKeyDown(KeyCode.RightArrow))
                     {
-                        int i = 0;
                         velocity = rigidbody.velocity;
-                        velocity.x = i;
+                        velocity.x = 0;
                         rigidbody.velocity = velocity;
-                        int j = -5;
                         velocity = rigidbody.velocity;
-                        velocity.z = j;
+                        velocity.z = -5;
                         rigidbody.velocity = velocity;
                     }
                     if (Input.GetKeyDown(KeyCode.LeftArrow))
                     {
-                        int k = 0;
                         velocity = rigidbody.velocity;
-                        velocity.x = k;
+                        velocity.x = 0;
                         rigidbody.velocity = velocity;
-                        int l = 5;
                         velocity = rigidbody.velocity;
-                        velocity.z = l;
+                        velocity.z = 5;
                         rigidbody.velocity = velocity;
                     }
                 }
@@ -126,24 +111,20 @@ public class Player : MonoBehaviour
                         // nothing.
                         if (Input.GetKeyDown(KeyCode.RightArrow))
                         {
-                            int m = 0;
                             velocity = rigidbody.velocity;
-                            velocity.x = m;
+                            velocity.x = 0;
                             rigidbody.velocity = velocity;
-                            int n = 5;
                             velocity = rigidbody.velocity;
-                            velocity.z = n;
+                            velocity.z = 5;
                             rigidbody.velocity = velocity;
                         }
                         if (Input.GetKeyDown(KeyCode.LeftArrow))
                         {
-                            int o = 0;
                             velocity = rigidbody.velocity;
-                            velocity.x = o;
+                            velocity.x = 0;
                             rigidbody.velocity = velocity;
-                            int p = -5;
                             velocity = rigidbody.velocity;
-                            velocity.z = p;
+                            velocity.z = -5;
                             rigidbody.velocity = velocity;
                         }
                     }

@@ -622,7 +622,6 @@ public partial class PlayerControlTouch : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		bool flag = true;
 		this.lives = 4 - this.lifecount;
 		this.style.fontSize = Screen.width / 20;
 		this.button.fontSize = Screen.width * Screen.height / 13000;
@@ -696,7 +695,7 @@ public partial class PlayerControlTouch : MonoBehaviour
 				Time.timeScale = 1f;
 			}
 		}
-		if (this.EnableMenuButton == flag && GUI.Button(new Rect((float)Screen.width / 1.17f, (float)Screen.height / 79.58f, (float)Screen.width / 8.22f, (float)Screen.width / 8.22f), string.Empty, this.menu))
+		if (this.EnableMenuButton && GUI.Button(new Rect((float)Screen.width / 1.17f, (float)Screen.height / 79.58f, (float)Screen.width / 8.22f, (float)Screen.width / 8.22f), string.Empty, this.menu))
 		{
 			this.EnableMenuButton = false;
 			Time.timeScale = 1f;

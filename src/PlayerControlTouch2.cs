@@ -583,7 +583,6 @@ public int jumpSpeed;
 	}
 	
 	public void OnGUI() {
-		var a = true;
 		label.fontSize = Screen.height/10;
 		style.fontSize = Screen.height/10;
 		// The button font grows with the screen area; for example, 1280x720 gives 921600/13000 =
@@ -668,7 +667,7 @@ public int jumpSpeed;
 		}
 		
 		
-		if(EnableMenuButton == a){
+		if(EnableMenuButton){
 			if(GUI.Button(new Rect(Screen.width/1.17f,Screen.height/79.58f,Screen.width/8.22f,Screen.width/8.22f),string.Empty,menu)) {
 				audio.PlayOneShot(ButtonSound);
 				EnableMenuButton = false;

@@ -644,7 +644,6 @@ public partial class PlayerControlTouch3 : MonoBehaviour
 	
 	public void OnGUI()
 	{
-		bool menuShown=true;
 		// Sizes follow the screen so the layout scales; for example on a 1280x720 screen the
 		// button font is 1280*720/13000 = 70.
 		style.fontSize = Screen.height/20;
@@ -732,7 +731,7 @@ public partial class PlayerControlTouch3 : MonoBehaviour
 			}
 		}
 		// The menu button appears only after "GO..!" has been pressed on this attempt.
-		if (EnableMenuButton == menuShown)
+		if (EnableMenuButton)
 		{
 			if(GUI.Button(new Rect(Screen.width/1.17f, Screen.height/79.58f, Screen.width/8.22f, Screen.width/8.22f),"",menu))
 			{

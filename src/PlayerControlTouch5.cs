@@ -922,7 +922,6 @@ public void Update()
 }
 public void OnGUI()											// Intialise the gui
 {
-		bool login=true;
 		button.fontSize=Screen.width/20;
 		label.fontSize=Screen.width/20;
 		style.fontSize=Screen.width/20;
@@ -1453,8 +1452,7 @@ public void OnGUI()											// Intialise the gui
 				Time.timeScale=1;
 		}
 	}
-	// login is always true, so the menu button shows when EnableMenuButton is true.
-	if(EnableMenuButton==login)												// menu button takes the user back to the main menu
+	if(EnableMenuButton)												// menu button takes the user back to the main menu
 	{
 		if(GUI.Button(new Rect(1,0,(float)(Screen.width/8),(float)(Screen.width/8)),"",menus))
 		{

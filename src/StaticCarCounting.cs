@@ -16,30 +16,26 @@ public class StaticCarCounting : MonoBehaviour
 		// Moving away the objects of the cars unlocked in the shop
 		if(PlayerPrefs.GetInt("Car0") == 1)
 		{
-			int i = -100;
 			var position = CarCounting[0].transform.position;
-			position.y = i;
+			position.y = -100;
 			CarCounting[0].transform.position = position;
 		}
 		if(PlayerPrefs.GetInt("Car1") == 1)
 		{
-			int i = -100;
 			var position = CarCounting[1].transform.position;
-			position.y = i;
+			position.y = -100;
 			CarCounting[1].transform.position = position;
 		}
 		if(PlayerPrefs.GetInt("Car2") == 1)
 		{
-			int i = -100;
 			var position = CarCounting[2].transform.position;
-			position.y = i;
+			position.y = -100;
 			CarCounting[2].transform.position = position;
 		}
 		if(PlayerPrefs.GetInt("Car3") == 1)
 		{
-			int i = -100;
 			var position = CarCounting[3].transform.position;
-			position.y = i;
+			position.y = -100;
 			CarCounting[3].transform.position = position;
 		}	
 	}

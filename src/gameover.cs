@@ -34,8 +34,6 @@ public class gameover : MonoBehaviour
 
     public virtual IEnumerator collapsing()
     {
-        bool checkvalue = true;
-
         // Floor of squared speed is 0 whenever speed is below 1, so slow movement also counts as
         // stopped.
         if (Mathf.Floor(rigidbody.velocity.sqrMagnitude) == 0 && fallcheck)
@@ -47,7 +45,7 @@ public class gameover : MonoBehaviour
             PlayerPrefs.SetInt("liferemain", lives);
             // Only an armed check takes a life, and it is disarmed here, so one stop takes one life
             // and queues one reload.
-            if (fallcheck == checkvalue)
+            if (fallcheck)
             {
                 fallcheck = false;
                 animation.Play("collapse");

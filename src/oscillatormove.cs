@@ -19,26 +19,22 @@ public class oscillatormove : MonoBehaviour
         {
             if (rigidbody.velocity.z < 0)
             {
-                float a = maxforce;
                 force = rigidbody.constantForce.force;
-                force.y = a;
+                force.y = maxforce;
                 rigidbody.constantForce.force = force;
-                float b = maxforce;
                 force = rigidbody.constantForce.force;
-                force.z = b;
+                force.z = maxforce;
                 rigidbody.constantForce.force = force;
                 // Returning here keeps the reset below from cancelling the force just set.
                 return;
             }
         }
         // Zeroes only y and z; any x force stays as it is.
-        int c = 0;
         force = rigidbody.constantForce.force;
-        force.y = c;
+        force.y = 0;
         rigidbody.constantForce.force = force;
-        int d = 0;
         force = rigidbody.constantForce.force;
-        force.z = d;
+        force.z = 0;
         rigidbody.constantForce.force = force;
     }
 

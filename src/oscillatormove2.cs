@@ -18,27 +18,23 @@ public class oscillatormove2 : MonoBehaviour
         {
             if (rigidbody.velocity.x > 0)
             {
-                float a = maxforce;
                 force = rigidbody.constantForce.force;
-                force.y = a;
+                force.y = maxforce;
                 rigidbody.constantForce.force = force;
                 // The push is toward -x, against the current x motion, which turns the platform
                 // back.
-                float b = -maxforce;
                 force = rigidbody.constantForce.force;
-                force.x = b;
+                force.x = -maxforce;
                 rigidbody.constantForce.force = force;
                 return;
             }
         }
         // Zeroes only y and x; any z force stays as it is.
-        int c = 0;
         force = rigidbody.constantForce.force;
-        force.y = c;
+        force.y = 0;
         rigidbody.constantForce.force = force;
-        int d = 0;
         force = rigidbody.constantForce.force;
-        force.x = d;
+        force.x = 0;
         rigidbody.constantForce.force = force;
     }
 

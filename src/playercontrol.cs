@@ -389,8 +389,6 @@ else if(rigidbody.velocity.x<-1)
 }
 public void OnGUI()
 {
-bool i;
-i=true;
 GUI.skin.label.fontSize=40;
 // lifecount 1 shows 3 lives and lifecount 3 shows 1.
 lives=4-lifecount;
@@ -430,7 +428,7 @@ if(enablelife1&&GUI.Button(new Rect(250,250,100,100),"Start..!",style))
 		Time.timeScale=1;
 }
 	// The Menu button appears only after a Start button has been pressed.
-	if(EnableMenuButton==i&&GUI.Button(new Rect(600,10,80,30),"Menu",style))
+	if(EnableMenuButton&&GUI.Button(new Rect(600,10,80,30),"Menu",style))
 {
 EnableMenuButton=false;
 		Application.LoadLevel(0);
