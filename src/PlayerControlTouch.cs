@@ -206,14 +206,14 @@ public partial class PlayerControlTouch : MonoBehaviour
 		if (this.JumpAnim)
 		{
 			this.animation.PlayQueued("jump_1", QueueMode.CompleteOthers);
-			this.gameObject.rigidbody.velocity += new Vector3(0f, (float)this.jumpSpeed, 0f);
+			this.gameObject.rigidbody.velocity += new Vector3(0f, this.jumpSpeed, 0f);
 			this.JumpAnim = false;
 			this.audio.PlayOneShot(this.JumpSound);
 		}
 		else
 		{
 			this.animation.Play("jump_1", PlayMode.StopAll);
-			this.gameObject.rigidbody.velocity += new Vector3(0f, (float)this.jumpSpeed, 0f);
+			this.gameObject.rigidbody.velocity += new Vector3(0f, this.jumpSpeed, 0f);
 			this.audio.PlayOneShot(this.JumpSound);
 		}
 	}
@@ -433,7 +433,7 @@ public partial class PlayerControlTouch : MonoBehaviour
 				a.Normalize();
 			}
 			a *= Time.deltaTime;
-			this.transform.Translate(a * (float)this.speed);
+			this.transform.Translate(a * this.speed);
 		}
 		else if (this.rigidbody.velocity.z < -1f)
 		{
@@ -494,7 +494,7 @@ public partial class PlayerControlTouch : MonoBehaviour
 				a.Normalize();
 			}
 			a *= Time.deltaTime;
-			this.transform.Translate(a * (float)this.speed);
+			this.transform.Translate(a * this.speed);
 		}
 		else if (this.rigidbody.velocity.x > 1f)
 		{
@@ -555,7 +555,7 @@ public partial class PlayerControlTouch : MonoBehaviour
 				a.Normalize();
 			}
 			a *= Time.deltaTime;
-			this.transform.Translate(a * (float)this.speed);
+			this.transform.Translate(a * this.speed);
 		}
 		else if (this.rigidbody.velocity.x < -1f)
 		{
@@ -616,7 +616,7 @@ public partial class PlayerControlTouch : MonoBehaviour
 				a.Normalize();
 			}
 			a *= Time.deltaTime;
-			this.transform.Translate(a * (float)this.speed);
+			this.transform.Translate(a * this.speed);
 		}
 	}
 
@@ -627,9 +627,9 @@ public partial class PlayerControlTouch : MonoBehaviour
 		this.button.fontSize = Screen.width * Screen.height / 13000;
 		if (this.lives >= 0)
 		{
-			GUI.Label(new Rect((float)Screen.width / 29.41f, (float)Screen.height / 1.14f, (float)(Screen.width / 4), (float)(Screen.height / 4)), "Lives: " + this.lives, this.style);
+			GUI.Label(new Rect(Screen.width / 29.41f, Screen.height / 1.14f, Screen.width / 4, Screen.height / 4), "Lives: " + this.lives, this.style);
 		}
-		if (this.PauseButton && GUI.Button(new Rect((float)Screen.width / 41.37f, (float)Screen.height / 71.3f, (float)Screen.width / 10.14f, (float)Screen.width / 10.14f), string.Empty, this.pause))
+		if (this.PauseButton && GUI.Button(new Rect(Screen.width / 41.37f, Screen.height / 71.3f, Screen.width / 10.14f, Screen.width / 10.14f), string.Empty, this.pause))
 		{
 			this.enablelife3 = false;
 			this.enablelife2 = false;
@@ -647,7 +647,7 @@ public partial class PlayerControlTouch : MonoBehaviour
 			}
 			this.audio.PlayOneShot(this.ButtonSound);
 		}
-		if (this.PlayButton && GUI.Button(new Rect((float)Screen.width / 41.37f, (float)Screen.height / 71.3f, (float)Screen.width / 10.14f, (float)Screen.width / 10.14f), string.Empty, this.play))
+		if (this.PlayButton && GUI.Button(new Rect(Screen.width / 41.37f, Screen.height / 71.3f, Screen.width / 10.14f, Screen.width / 10.14f), string.Empty, this.play))
 		{
 			if (Time.timeScale == 0f)
 			{
@@ -662,7 +662,7 @@ public partial class PlayerControlTouch : MonoBehaviour
 			}
 			this.audio.PlayOneShot(this.ButtonSound);
 		}
-		if (this.enablelife3 && GUI.Button(new Rect((float)Screen.width / 2.5f, (float)Screen.height / 2.33f, (float)Screen.width / 7.11f, (float)Screen.height / 12.53f), "GO..!", this.button))
+		if (this.enablelife3 && GUI.Button(new Rect(Screen.width / 2.5f, Screen.height / 2.33f, Screen.width / 7.11f, Screen.height / 12.53f), "GO..!", this.button))
 		{
 			this.enablelife3 = false;
 			this.EnableMenuButton = true;
@@ -673,7 +673,7 @@ public partial class PlayerControlTouch : MonoBehaviour
 				Time.timeScale = 1f;
 			}
 		}
-		if (this.enablelife2 && GUI.Button(new Rect((float)Screen.width / 2.5f, (float)Screen.height / 2.33f, (float)Screen.width / 7.11f, (float)Screen.height / 12.53f), "GO..!", this.button))
+		if (this.enablelife2 && GUI.Button(new Rect(Screen.width / 2.5f, Screen.height / 2.33f, Screen.width / 7.11f, Screen.height / 12.53f), "GO..!", this.button))
 		{
 			this.enablelife2 = false;
 			this.EnableMenuButton = true;
@@ -684,7 +684,7 @@ public partial class PlayerControlTouch : MonoBehaviour
 				Time.timeScale = 1f;
 			}
 		}
-		if (this.enablelife1 && GUI.Button(new Rect((float)Screen.width / 2.5f, (float)Screen.height / 2.33f, (float)Screen.width / 7.11f, (float)Screen.height / 12.53f), "GO..!", this.button))
+		if (this.enablelife1 && GUI.Button(new Rect(Screen.width / 2.5f, Screen.height / 2.33f, Screen.width / 7.11f, Screen.height / 12.53f), "GO..!", this.button))
 		{
 			this.enablelife1 = false;
 			this.PauseButton = true;
@@ -695,7 +695,7 @@ public partial class PlayerControlTouch : MonoBehaviour
 				Time.timeScale = 1f;
 			}
 		}
-		if (this.EnableMenuButton && GUI.Button(new Rect((float)Screen.width / 1.17f, (float)Screen.height / 79.58f, (float)Screen.width / 8.22f, (float)Screen.width / 8.22f), string.Empty, this.menu))
+		if (this.EnableMenuButton && GUI.Button(new Rect(Screen.width / 1.17f, Screen.height / 79.58f, Screen.width / 8.22f, Screen.width / 8.22f), string.Empty, this.menu))
 		{
 			this.EnableMenuButton = false;
 			Time.timeScale = 1f;

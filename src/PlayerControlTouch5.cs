@@ -939,60 +939,60 @@ public void OnGUI()											// Intialise the gui
 	if(Level5Ended)
 		GUI.Label(new Rect((float)(Screen.width/4.66),Screen.height/8.30f,Screen.width/1.43f,Screen.height/3.21f),"Haha..!!Finally reached home!",LevIn);
 	if(lives>=0)
-	GUI.Label(new Rect((float)Screen.width/29.41f,(float)Screen.height/1.14f,(float)(Screen.width/4),(float)(Screen.height/4)),"Lives: "+lives,style);
+	GUI.Label(new Rect(Screen.width/29.41f,Screen.height/1.14f,Screen.width/4,Screen.height/4),"Lives: "+lives,style);
 	if(Ent_WillsClub)
 	{
-		GUI.Label(new Rect((float)Screen.width/3.20f,(float)Screen.height/1.23f,(float)(Screen.width/2.19),(float)(Screen.height/8.26f)),"WILLS CLUB STREET",streets);
+		GUI.Label(new Rect(Screen.width/3.20f,Screen.height/1.23f,(float)(Screen.width/2.19),Screen.height/8.26f),"WILLS CLUB STREET",streets);
 	}
 	if(Ent_StoneBridge)
 	{
-		GUI.Label(new Rect((float)Screen.width/3.20f,(float)Screen.height/1.23f,(float)(Screen.width/2.19),(float)(Screen.height/8.26f)),"Old Stone Bridge Street",streets);
+		GUI.Label(new Rect(Screen.width/3.20f,Screen.height/1.23f,(float)(Screen.width/2.19),Screen.height/8.26f),"Old Stone Bridge Street",streets);
 	}
 	if(Ent_PoolBridge1)
 	{
-		GUI.Label(new Rect((float)Screen.width/3.20f,(float)Screen.height/1.23f,(float)(Screen.width/2.19),(float)(Screen.height/8.26f)),"New Pool Bridge",streets);
+		GUI.Label(new Rect(Screen.width/3.20f,Screen.height/1.23f,(float)(Screen.width/2.19),Screen.height/8.26f),"New Pool Bridge",streets);
 	}
 	if(Ent_PoolBridge2)
 	{
-		GUI.Label(new Rect((float)Screen.width/3.20f,(float)Screen.height/1.23f,(float)(Screen.width/2.19),(float)(Screen.height/8.26f)),"Old Pool Bridge",streets);
+		GUI.Label(new Rect(Screen.width/3.20f,Screen.height/1.23f,(float)(Screen.width/2.19),Screen.height/8.26f),"Old Pool Bridge",streets);
 	}
 	if(Ent_ShaunIndustries)
 	{
-		GUI.Label(new Rect((float)Screen.width/3.20f,(float)Screen.height/1.23f,(float)(Screen.width/2.19),(float)(Screen.height/8.26f)),"Industrial street",streets);
+		GUI.Label(new Rect(Screen.width/3.20f,Screen.height/1.23f,(float)(Screen.width/2.19),Screen.height/8.26f),"Industrial street",streets);
 	}
 	if(Ent_LiveInClub)
 	{
-		GUI.Label(new Rect((float)Screen.width/3.20f,(float)Screen.height/1.23f,(float)(Screen.width/2.19),(float)(Screen.height/8.26f)),"LiveInClub street",streets);
+		GUI.Label(new Rect(Screen.width/3.20f,Screen.height/1.23f,(float)(Screen.width/2.19),Screen.height/8.26f),"LiveInClub street",streets);
 	}
 	if(Ent_BadsClub)
 	{
-		GUI.Label(new Rect((float)Screen.width/3.20f,(float)Screen.height/1.23f,(float)(Screen.width/2.19),(float)(Screen.height/8.26f)),"Bads Club street",streets);
+		GUI.Label(new Rect(Screen.width/3.20f,Screen.height/1.23f,(float)(Screen.width/2.19),Screen.height/8.26f),"Bads Club street",streets);
 	}
 	if(Ent_MiltryCamp)
 	{
-		GUI.Label(new Rect((float)Screen.width/3.20f,(float)Screen.height/1.23f,(float)(Screen.width/2.19),(float)(Screen.height/8.26f)),"Military Street",streets);
+		GUI.Label(new Rect(Screen.width/3.20f,Screen.height/1.23f,(float)(Screen.width/2.19),Screen.height/8.26f),"Military Street",streets);
 	}
 	if(Clue1Visited)
 	{
-		GUI.Label(new Rect((float)Screen.width/3.20f,(float)Screen.height/1.23f,(float)(Screen.width/2.19),(float)(Screen.height/8.26f)),"Already visited this club",label);	
+		GUI.Label(new Rect(Screen.width/3.20f,Screen.height/1.23f,(float)(Screen.width/2.19),Screen.height/8.26f),"Already visited this club",label);	
 	}
 	if(Clue2Visited)
 	{
-		GUI.Label(new Rect((float)Screen.width/3.20f,(float)Screen.height/1.23f,(float)(Screen.width/2.19),(float)(Screen.height/8.26f)),"Already visited this club",label);	
+		GUI.Label(new Rect(Screen.width/3.20f,Screen.height/1.23f,(float)(Screen.width/2.19),Screen.height/8.26f),"Already visited this club",label);	
 	}
 	if(Clue3Started)					// If clue3 is started intial giving hints
 	{
 		if(Clue3HintNo==0)
-			GUI.Label(new Rect(0,(float)(Screen.height/4.9f),(float)Screen.width,(float)(Screen.height/2.48f)),"6 Bombs are placed here",label);
+			GUI.Label(new Rect(0,Screen.height/4.9f,Screen.width,Screen.height/2.48f),"6 Bombs are placed here",label);
 		if(Clue3HintNo==1)
-			GUI.Label(new Rect(0,(float)(Screen.height/4.9f),(float)Screen.width,(float)(Screen.height/2.48f)),"Diffuse the bombs, go through old pool bridge \n and stonebridge to home",label);
+			GUI.Label(new Rect(0,Screen.height/4.9f,Screen.width,Screen.height/2.48f),"Diffuse the bombs, go through old pool bridge \n and stonebridge to home",label);
 		else if(Clue3HintNo==2)
-			GUI.Label(new Rect(0,(float)(Screen.height/4.9f),(float)Screen.width,(float)(Screen.height/2.48f)),"You will get a bomb symbol \n when you reach bomb area",label);
+			GUI.Label(new Rect(0,Screen.height/4.9f,Screen.width,Screen.height/2.48f),"You will get a bomb symbol \n when you reach bomb area",label);
 			else if(Clue3HintNo==3)
-			GUI.Label(new Rect(0,(float)(Screen.height/4.9f),(float)Screen.width,(float)(Screen.height/2.48f)),"Click on the bomb symbol \n and decide how to cut wire",label);
+			GUI.Label(new Rect(0,Screen.height/4.9f,Screen.width,Screen.height/2.48f),"Click on the bomb symbol \n and decide how to cut wire",label);
 		else if(Clue3HintNo==4)
-			GUI.Label(new Rect(0,(float)(Screen.height/4.9f),(float)Screen.width,(float)(Screen.height/2.48f)),"Find at what distance the wire to cut and click wires \n colour with that number and press diffuse",label);
-		if(GUI.Button(new Rect(Screen.width/2,Screen.height/2,(float)(Screen.width/3.37f),(float)(Screen.height/5.90f)),"NEXT",button))	// enabled next for clicking on that
+			GUI.Label(new Rect(0,Screen.height/4.9f,Screen.width,Screen.height/2.48f),"Find at what distance the wire to cut and click wires \n colour with that number and press diffuse",label);
+		if(GUI.Button(new Rect(Screen.width/2,Screen.height/2,Screen.width/3.37f,Screen.height/5.90f),"NEXT",button))	// enabled next for clicking on that
 		{
 			audio.PlayOneShot(ButtonSound);
 			Clue3HintNo+=1;															// increment it to go to next hint
@@ -1030,42 +1030,42 @@ public void OnGUI()											// Intialise the gui
 		}
 		GUI.Label(new Rect((float)(Screen.width/1.20),(float)(Screen.height/1.16),(float)(Screen.width/7.93),(float)(Screen.height/8.88)),(150-CurrTimeBomb).ToString(),label);
 		// All six bomb buttons share one spot, so only the area the player stands in shows one.
-		if(Bomb1 && GUI.Button(new Rect((float)(Screen.width/8),(float)(Screen.height/2),(float)(Screen.width/8),(float)(Screen.height/8+(Screen.width-Screen.height)/8)),"",BombTex))
+		if(Bomb1 && GUI.Button(new Rect(Screen.width/8,Screen.height/2,Screen.width/8,Screen.height/8+(Screen.width-Screen.height)/8),"",BombTex))
 		{
 			audio.PlayOneShot(ButtonSound);
 			Bomb1=false;
 			Time.timeScale=0;
 			Diffusing_Bomb1=true;
 		}
-		if(Bomb2 && GUI.Button(new Rect((float)(Screen.width/8),(float)(Screen.height/2),(float)(Screen.width/8),(float)(Screen.height/8+(Screen.width-Screen.height)/8)),"",BombTex))
+		if(Bomb2 && GUI.Button(new Rect(Screen.width/8,Screen.height/2,Screen.width/8,Screen.height/8+(Screen.width-Screen.height)/8),"",BombTex))
 		{
 			audio.PlayOneShot(ButtonSound);
 			Bomb2=false;
 			Time.timeScale=0;
 			Diffusing_Bomb2=true;
 		}
-		if(Bomb3 && GUI.Button(new Rect((float)(Screen.width/8),(float)(Screen.height/2),(float)(Screen.width/8),(float)(Screen.height/8+(Screen.width-Screen.height)/8)),"",BombTex))
+		if(Bomb3 && GUI.Button(new Rect(Screen.width/8,Screen.height/2,Screen.width/8,Screen.height/8+(Screen.width-Screen.height)/8),"",BombTex))
 		{
 			audio.PlayOneShot(ButtonSound);
 			Bomb3=false;
 			Time.timeScale=0;
 			Diffusing_Bomb3=true;
 		}
-		if(Bomb4 && GUI.Button(new Rect((float)(Screen.width/8),(float)(Screen.height/2),(float)(Screen.width/8),(float)(Screen.height/8+(Screen.width-Screen.height)/8)),"",BombTex))
+		if(Bomb4 && GUI.Button(new Rect(Screen.width/8,Screen.height/2,Screen.width/8,Screen.height/8+(Screen.width-Screen.height)/8),"",BombTex))
 		{
 			audio.PlayOneShot(ButtonSound);
 			Bomb4=false;
 			Time.timeScale=0;
 			Diffusing_Bomb4=true;
 		}
-		if(Bomb5 && GUI.Button(new Rect((float)(Screen.width/8),(float)(Screen.height/2),(float)(Screen.width/8),(float)(Screen.height/8+(Screen.width-Screen.height)/8)),"",BombTex))
+		if(Bomb5 && GUI.Button(new Rect(Screen.width/8,Screen.height/2,Screen.width/8,Screen.height/8+(Screen.width-Screen.height)/8),"",BombTex))
 		{
 			audio.PlayOneShot(ButtonSound);
 			Bomb5=false;
 			Time.timeScale=0;
 			Diffusing_Bomb5=true;
 		}
-		if(Bomb6 && GUI.Button(new Rect((float)(Screen.width/8),(float)(Screen.height/2),(float)(Screen.width/8),(float)(Screen.height/8+(Screen.width-Screen.height)/8)),"",BombTex))
+		if(Bomb6 && GUI.Button(new Rect(Screen.width/8,Screen.height/2,Screen.width/8,Screen.height/8+(Screen.width-Screen.height)/8),"",BombTex))
 		{
 			audio.PlayOneShot(ButtonSound);
 			Bomb6=false;
@@ -1075,7 +1075,7 @@ public void OnGUI()											// Intialise the gui
 		// Opening a bomb stops time; only Diffuse, right or wrong, sets timeScale back to 1.
 		if(Diffusing_Bomb1 || Diffusing_Bomb2 || Diffusing_Bomb3 || Diffusing_Bomb4 || Diffusing_Bomb5 || Diffusing_Bomb6)
 		{
-			GUI.Label(new Rect((float)0,(float)0,(float)Screen.width,(float)Screen.height),"Which wire to cut and where ?",Dif_BombTex);
+			GUI.Label(new Rect(0,0,Screen.width,Screen.height),"Which wire to cut and where ?",Dif_BombTex);
 			if(GUI.Button(new Rect(Screen.width/1.16f,Screen.height/2.63f,Screen.width/6.95f,Screen.width/6.95f),"",help))
 			{
 				audio.PlayOneShot(ButtonSound);
@@ -1086,7 +1086,7 @@ public void OnGUI()											// Intialise the gui
 		{
 			if(Diffusing_Bomb1)						//design of bomb1 diffusing
 			{
-				GUI.Label(new Rect((float)(0),(float)(0),(float)(Screen.width),(float)(Screen.height)),"",Clue1);
+				GUI.Label(new Rect(0,0,Screen.width,Screen.height),"",Clue1);
 				if(GUI.Button(new Rect(Screen.width/24.45f,Screen.height/1.28f,Screen.width/7.63f,Screen.width/7.63f),"RED",red))
 				{
 					audio.PlayOneShot(ButtonSound);
@@ -1132,7 +1132,7 @@ public void OnGUI()											// Intialise the gui
 			}
 			if(Diffusing_Bomb2)			// design of bomb2 diffusing
 			{
-				GUI.Label(new Rect((float)(0),(float)(0),(float)(Screen.width),(float)(Screen.height)),"",Clue2);
+				GUI.Label(new Rect(0,0,Screen.width,Screen.height),"",Clue2);
 				if(GUI.Button(new Rect(Screen.width/24.45f,Screen.height/1.28f,Screen.width/7.63f,Screen.width/7.63f),"RED",red))
 				{
 					audio.PlayOneShot(ButtonSound);	
@@ -1174,7 +1174,7 @@ public void OnGUI()											// Intialise the gui
 			}
 			if(Diffusing_Bomb3)			// design of bomb3 diffusing
 			{
-				GUI.Label(new Rect((float)(0),(float)(0),(float)(Screen.width),(float)(Screen.height)),"",Clue3);
+				GUI.Label(new Rect(0,0,Screen.width,Screen.height),"",Clue3);
 				if(GUI.Button(new Rect(Screen.width/24.45f,Screen.height/1.28f,Screen.width/7.63f,Screen.width/7.63f),"RED",red))
 				{
 					audio.PlayOneShot(ButtonSound);	
@@ -1216,7 +1216,7 @@ public void OnGUI()											// Intialise the gui
 			}
 			if(Diffusing_Bomb4)			// design of bomb4 diffusing
 			{
-				GUI.Label(new Rect((float)(0),(float)(0),(float)(Screen.width),(float)(Screen.height)),"",Clue4);
+				GUI.Label(new Rect(0,0,Screen.width,Screen.height),"",Clue4);
 				if(GUI.Button(new Rect(Screen.width/24.45f,Screen.height/1.28f,Screen.width/7.63f,Screen.width/7.63f),"RED",red))
 				{
 					audio.PlayOneShot(ButtonSound);	
@@ -1258,7 +1258,7 @@ public void OnGUI()											// Intialise the gui
 			}
 			if(Diffusing_Bomb5)			// design of bomb5 diffusing
 			{
-				GUI.Label(new Rect((float)(0),(float)(0),(float)(Screen.width),(float)(Screen.height)),"",Clue5);
+				GUI.Label(new Rect(0,0,Screen.width,Screen.height),"",Clue5);
 				if(GUI.Button(new Rect(Screen.width/24.45f,Screen.height/1.28f,Screen.width/7.63f,Screen.width/7.63f),"RED",red))
 				{
 					audio.PlayOneShot(ButtonSound);	
@@ -1300,7 +1300,7 @@ public void OnGUI()											// Intialise the gui
 			}
 			if(Diffusing_Bomb6)		// design of bomb6 diffusing
 			{
-				GUI.Label(new Rect((float)(0),(float)(0),(float)(Screen.width),(float)(Screen.height)),"",Clue6);
+				GUI.Label(new Rect(0,0,Screen.width,Screen.height),"",Clue6);
 				if(GUI.Button(new Rect(Screen.width/24.45f,Screen.height/1.28f,Screen.width/7.63f,Screen.width/7.63f),"RED",red))
 				{
 					audio.PlayOneShot(ButtonSound);
@@ -1344,8 +1344,8 @@ public void OnGUI()											// Intialise the gui
 	}
 	if(Clue2Playing)
 	{
-		GUI.Label(new Rect(0,(float)(Screen.height/4.9f),(float)Screen.width,(float)(Screen.height/2.48f)),"Blast as many cars as possible \n to make way to Club 3\n Hold,Aim & Release to Fire!",label);
-		if(GUI.Button(new Rect(Screen.width/2-Screen.width/6.74f,(float)(Screen.height/2),(float)(Screen.width/3.37f),(float)(Screen.height/5.90f)),"Start",button))
+		GUI.Label(new Rect(0,Screen.height/4.9f,Screen.width,Screen.height/2.48f),"Blast as many cars as possible \n to make way to Club 3\n Hold,Aim & Release to Fire!",label);
+		if(GUI.Button(new Rect(Screen.width/2-Screen.width/6.74f,Screen.height/2,Screen.width/3.37f,Screen.height/5.90f),"Start",button))
 		{
 			audio.PlayOneShot(ButtonSound);
 			Clue2Playing=false;
@@ -1354,7 +1354,7 @@ public void OnGUI()											// Intialise the gui
 	}
 	if(Clue2Completed)
 	{
-		if(GUI.Button(new Rect(Screen.width/2-Screen.width/6.74f,(float)(Screen.height/2),(float)(Screen.width/3.37f),(float)(Screen.height/5.90f)),"Start",button))
+		if(GUI.Button(new Rect(Screen.width/2-Screen.width/6.74f,Screen.height/2,Screen.width/3.37f,Screen.height/5.90f),"Start",button))
 		{
 			audio.PlayOneShot(ButtonSound);
 			Clue2Completed=false;
@@ -1410,7 +1410,7 @@ public void OnGUI()											// Intialise the gui
 	}
 	if(enablelife3)													// on the third attempt in 5th level, present intro message
 	{															
-		if(GUI.Button(new Rect(Screen.width/2.50f,Screen.height/2.33f,(float)(Screen.width/3.37f),(float)(Screen.height/5.90f)),"GO..!",button))
+		if(GUI.Button(new Rect(Screen.width/2.50f,Screen.height/2.33f,Screen.width/3.37f,Screen.height/5.90f),"GO..!",button))
 		{
 			LevelIntro=false;
 			audio.PlayOneShot(ButtonSound);
@@ -1426,7 +1426,7 @@ public void OnGUI()											// Intialise the gui
 	}
 	if(enablelife2)													// on the second attempt in 5th level, present intro message
 	{
-		if(GUI.Button(new Rect(Screen.width/2.50f,Screen.height/2.33f,(float)(Screen.width/3.37f),(float)(Screen.height/5.90f)),"GO..!",button))
+		if(GUI.Button(new Rect(Screen.width/2.50f,Screen.height/2.33f,Screen.width/3.37f,Screen.height/5.90f),"GO..!",button))
 		{
 			LevelIntro=false;
 			audio.PlayOneShot(ButtonSound);
@@ -1440,7 +1440,7 @@ public void OnGUI()											// Intialise the gui
 	}
 	if(enablelife1)													// on the first attempt in 5th level, present intro message
 	{
-		if(GUI.Button(new Rect(Screen.width/2.50f,Screen.height/2.33f,(float)(Screen.width/3.37f),(float)(Screen.height/5.90f)),"GO..!",button))
+		if(GUI.Button(new Rect(Screen.width/2.50f,Screen.height/2.33f,Screen.width/3.37f,Screen.height/5.90f),"GO..!",button))
 		{
 			LevelIntro=false;
 			audio.PlayOneShot(ButtonSound);
@@ -1454,7 +1454,7 @@ public void OnGUI()											// Intialise the gui
 	}
 	if(EnableMenuButton)												// menu button takes the user back to the main menu
 	{
-		if(GUI.Button(new Rect(1,0,(float)(Screen.width/8),(float)(Screen.width/8)),"",menus))
+		if(GUI.Button(new Rect(1,0,Screen.width/8,Screen.width/8),"",menus))
 		{
 			audio.PlayOneShot(ButtonSound);
 			EnableMenuButton=false;
@@ -1463,8 +1463,8 @@ public void OnGUI()											// Intialise the gui
 	}
 	if(All6Diffused==-1)															// if all six bombs are not diffused they stop player and press option to go back
 	{
-		GUI.Label(new Rect(1,(float)(Screen.height/5),(float)Screen.width,(float)(Screen.height/2.48f)),"All  six bombs are not diffused",label);
-		if(GUI.Button(new Rect((float)(Screen.width/2),(float)(3*Screen.height/4),(float)(Screen.width/3.37f),(float)(Screen.height/5.90f)),"Go Back!"))
+		GUI.Label(new Rect(1,Screen.height/5,Screen.width,Screen.height/2.48f),"All  six bombs are not diffused",label);
+		if(GUI.Button(new Rect(Screen.width/2,3*Screen.height/4,Screen.width/3.37f,Screen.height/5.90f),"Go Back!"))
 		{
 			audio.PlayOneShot(ButtonSound);
 			SetForceX(minforce);
@@ -1478,8 +1478,8 @@ public void OnGUI()											// Intialise the gui
 		GUI.Label(new Rect(Screen.width/3.20f,Screen.height/1.23f,Screen.width/2.19f,Screen.height/8.26f),"Beware of slippery road",label); // shows this message
 	if(CantPasstoClue2)																// if the player enter the old pool bridge
 	{
-		GUI.Label(new Rect(0,(float)(Screen.height/4.9f),(float)Screen.width,(float)(Screen.height/2.48f)),"Visit Wills club and get three strikes",label);				// shows a message as we have restricted the portion of code												
-		if(GUI.Button(new Rect((float)(Screen.width/2),(float)(3*Screen.height/4),(float)(Screen.width/3.37f),(float)(Screen.height/5.90f)),"Go Back!",button))
+		GUI.Label(new Rect(0,Screen.height/4.9f,Screen.width,Screen.height/2.48f),"Visit Wills club and get three strikes",label);				// shows a message as we have restricted the portion of code												
+		if(GUI.Button(new Rect(Screen.width/2,3*Screen.height/4,Screen.width/3.37f,Screen.height/5.90f),"Go Back!",button))
 		{
 			audio.PlayOneShot(ButtonSound);
 			SetForceX(-minforce);
@@ -1491,8 +1491,8 @@ public void OnGUI()											// Intialise the gui
 	}
 	if(CantPasstoClue3)																// if the player enter the new pool bridge
 	{
-		GUI.Label(new Rect(0,(float)(Screen.height/4.9f),(float)Screen.width,(float)(Screen.height/2.48f)),"Visit Live-in club near Old Pool Bridge",label);														// shows a message as we have restricted the portion of code															
-		if(GUI.Button(new Rect((float)(Screen.width/2),(float)(3*Screen.height/4),(float)(Screen.width/3.37f),(float)(Screen.height/5.90f)),"Go Back!",button))
+		GUI.Label(new Rect(0,Screen.height/4.9f,Screen.width,Screen.height/2.48f),"Visit Live-in club near Old Pool Bridge",label);														// shows a message as we have restricted the portion of code															
+		if(GUI.Button(new Rect(Screen.width/2,3*Screen.height/4,Screen.width/3.37f,Screen.height/5.90f),"Go Back!",button))
 		{
 			audio.PlayOneShot(ButtonSound);
 			SetForceX(-minforce);
