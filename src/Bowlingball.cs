@@ -200,13 +200,13 @@ public class bowlingball : MonoBehaviour
 				BallNumber ++;
 				ChoiceCount = 0;
 			// Zeroing the z force and torque stops the ball pushing before it is repositioned.
-			var position = ball.constantForce.force;
-			position.z = 0;
-            ball.constantForce.force = position;
+			var force = ball.constantForce.force;
+			force.z = 0;
+            ball.constantForce.force = force;
 
-			var position1 = ball.constantForce.torque;
-			position1.z = 0;
-            ball.constantForce.torque = position1;
+			var torque = ball.constantForce.torque;
+			torque.z = 0;
+            ball.constantForce.torque = torque;
 			
 			CanReplace = false;
 
@@ -219,21 +219,21 @@ public class bowlingball : MonoBehaviour
             touchhint = true;
 
 			//Setting the position of Ball and Cam again
-			var position2 = ball.transform.position;
-			position2.x = 0.05839473f;
-			ball.transform.position = position2;
+			var positionX = ball.transform.position;
+			positionX.x = 0.05839473f;
+			ball.transform.position = positionX;
 			
-			var position3 = ball.transform.position;
-			position3.y = -0.1190466f;
-			ball.transform.position = position3;
+			var positionY = ball.transform.position;
+			positionY.y = -0.1190466f;
+			ball.transform.position = positionY;
 			
-			var position4 = ball.transform.position;
-			position4.z = -2.024748f;
-			ball.transform.position = position4;
+			var positionZ = ball.transform.position;
+			positionZ.z = -2.024748f;
+			ball.transform.position = positionZ;
 			
-			var position5 = cam.transform.position;
-			position5.z = -3.398921f;
-			cam.transform.position = position5;
+			var camPosition = cam.transform.position;
+			camPosition.z = -3.398921f;
+			cam.transform.position = camPosition;
 			}
             else if (!Striken)
             {
@@ -248,14 +248,14 @@ public class bowlingball : MonoBehaviour
         if (ChoiceCount == 4)
         {
             ChoiceCount = 0;
-			var position = ball.constantForce.torque;
+			var torque = ball.constantForce.torque;
 			// BallForce and BallSpin are object-typed, holding either a boxed int 0 or a float, so
 			// they are converted rather than cast.
-			position.z = System.Convert.ToSingle(BallSpin);
-            ball.constantForce.torque = position;
-			var position1 = ball.constantForce.force;
-			position1.z = System.Convert.ToSingle(BallForce);
-            ball.constantForce.force = position1;
+			torque.z = System.Convert.ToSingle(BallSpin);
+            ball.constantForce.torque = torque;
+			var force = ball.constantForce.force;
+			force.z = System.Convert.ToSingle(BallForce);
+            ball.constantForce.force = force;
             audio.PlayOneShot(RollingSound);
         }
     }
@@ -347,27 +347,27 @@ public class bowlingball : MonoBehaviour
 				// player stays at step 1.
 				if(!(BallX <= -0.63f) && !(BallX >= 0.8f))
 				{
-					var position = ball.transform.position;
-					position.x = BallX;
-					ball.transform.position = position;
+					var positionX = ball.transform.position;
+					positionX.x = BallX;
+					ball.transform.position = positionX;
 			
-					var position1 = ball.transform.position;
-					position1.y = BallY;
-					ball.transform.position = position1;
+					var positionY = ball.transform.position;
+					positionY.y = BallY;
+					ball.transform.position = positionY;
 					
-					var position2 = ball.transform.position;
-					position2.z = BallZ;
-					ball.transform.position = position2;
+					var positionZ = ball.transform.position;
+					positionZ.z = BallZ;
+					ball.transform.position = positionZ;
 				
 					// BallForce and BallSpin are still 0 at this step, so this clears any leftover
 					// push.
-					var position3 = ball.constantForce.force;
-					position3.z = System.Convert.ToSingle(BallForce);
-            		ball.constantForce.force = position3;
+					var force = ball.constantForce.force;
+					force.z = System.Convert.ToSingle(BallForce);
+            		ball.constantForce.force = force;
 
-					var position4 = ball.constantForce.torque;
-					position4.z = System.Convert.ToSingle(BallSpin);
-            		ball.constantForce.torque = position4;
+					var torque = ball.constantForce.torque;
+					torque.z = System.Convert.ToSingle(BallSpin);
+            		ball.constantForce.torque = torque;
 					
 					touchhint = false;
                     ChoiceCount ++;

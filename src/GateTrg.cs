@@ -3,7 +3,7 @@ using UnityEngine;
 [System.Serializable]
 public class GateTrg : MonoBehaviour
 {
-	public object GetInt;
+	public object CanOpen;
 
 	void Start()
 	{
@@ -14,9 +14,9 @@ public class GateTrg : MonoBehaviour
 	void Update()
 	{
 		// Polled each frame; resetting it to 0 makes the gate open once per set.
-		GetInt = PlayerPrefs.GetInt("Lev1Trg");
+		CanOpen = PlayerPrefs.GetInt("Lev1Trg");
 		
-		if (Equals(GetInt, 1))
+		if (Equals(CanOpen, 1))
 		{
 			collider.enabled = false;
 			animation.Play("GateOpen");

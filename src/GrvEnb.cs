@@ -3,7 +3,7 @@ using UnityEngine;
 [System.Serializable]
 public class GrvEnb : MonoBehaviour
 {
-	public object GetInt;
+	public object CanPlay;
 
 	void Start()
 	{
@@ -13,9 +13,9 @@ public class GrvEnb : MonoBehaviour
 	void Update()
 	{
 		// Reset to 0 after playing so the rock animates once per set.
-		GetInt = PlayerPrefs.GetInt("Lev3GrvTrg1");
+		CanPlay = PlayerPrefs.GetInt("Lev3GrvTrg1");
 		
-		if (Equals(GetInt, 1))
+		if (Equals(CanPlay, 1))
 		{
 			animation.Play("RockAnm1");
 			PlayerPrefs.SetInt("Lev3GrvTrg1", 0);

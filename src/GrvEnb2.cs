@@ -3,7 +3,7 @@ using UnityEngine;
 [System.Serializable]
 public class GrvEnb2 : MonoBehaviour
 {
-	public object GetInt;
+	public object CanPlay;
 
 	void Start()
 	{
@@ -13,9 +13,9 @@ public class GrvEnb2 : MonoBehaviour
 	void Update()
 	{
 		// Reset to 0 after playing so the rock animates once per set.
-		GetInt = PlayerPrefs.GetInt("Lev3GrvTrg2");
+		CanPlay = PlayerPrefs.GetInt("Lev3GrvTrg2");
 		
-		if (Equals(GetInt, 1))
+		if (Equals(CanPlay, 1))
 		{
 			animation.Play("RockAnm2");
 			PlayerPrefs.SetInt("Lev3GrvTrg2", 0);

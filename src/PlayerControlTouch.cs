@@ -368,7 +368,7 @@ public partial class PlayerControlTouch : MonoBehaviour
 			velocity4.z = -5f;
 			this.rigidbody.velocity = velocity4;
 		}
-		Vector3 a = Vector3.zero;
+		Vector3 dir = Vector3.zero;
 		if (Time.time > 1f)
 		{
 			this.SlideTimeNow = Time.time;
@@ -427,13 +427,13 @@ public partial class PlayerControlTouch : MonoBehaviour
 				this.animation.Play("turnleftz");
 				this.animation.CrossFade("Runinunitynx_1", 0.5f, PlayMode.StopAll);
 			}
-			a.x = Input.acceleration.x;
-			if (a.sqrMagnitude > 1f)
+			dir.x = Input.acceleration.x;
+			if (dir.sqrMagnitude > 1f)
 			{
-				a.Normalize();
+				dir.Normalize();
 			}
-			a *= Time.deltaTime;
-			this.transform.Translate(a * this.speed);
+			dir *= Time.deltaTime;
+			this.transform.Translate(dir * this.speed);
 		}
 		else if (this.rigidbody.velocity.z < -1f)
 		{
@@ -488,13 +488,13 @@ public partial class PlayerControlTouch : MonoBehaviour
 				force8.x = this.minforce;
 				this.rigidbody.constantForce.force = force8;
 			}
-			a.x = Input.acceleration.x;
-			if (a.sqrMagnitude > 1f)
+			dir.x = Input.acceleration.x;
+			if (dir.sqrMagnitude > 1f)
 			{
-				a.Normalize();
+				dir.Normalize();
 			}
-			a *= Time.deltaTime;
-			this.transform.Translate(a * this.speed);
+			dir *= Time.deltaTime;
+			this.transform.Translate(dir * this.speed);
 		}
 		else if (this.rigidbody.velocity.x > 1f)
 		{
@@ -549,13 +549,13 @@ public partial class PlayerControlTouch : MonoBehaviour
 				force12.z = this.minforce;
 				this.rigidbody.constantForce.force = force12;
 			}
-			a.x = Input.acceleration.x;
-			if (a.sqrMagnitude > 1f)
+			dir.x = Input.acceleration.x;
+			if (dir.sqrMagnitude > 1f)
 			{
-				a.Normalize();
+				dir.Normalize();
 			}
-			a *= Time.deltaTime;
-			this.transform.Translate(a * this.speed);
+			dir *= Time.deltaTime;
+			this.transform.Translate(dir * this.speed);
 		}
 		else if (this.rigidbody.velocity.x < -1f)
 		{
@@ -610,13 +610,13 @@ public partial class PlayerControlTouch : MonoBehaviour
 				force16.z = -this.minforce;
 				this.rigidbody.constantForce.force = force16;
 			}
-			a.x = Input.acceleration.x;
-			if (a.sqrMagnitude > 1f)
+			dir.x = Input.acceleration.x;
+			if (dir.sqrMagnitude > 1f)
 			{
-				a.Normalize();
+				dir.Normalize();
 			}
-			a *= Time.deltaTime;
-			this.transform.Translate(a * this.speed);
+			dir *= Time.deltaTime;
+			this.transform.Translate(dir * this.speed);
 		}
 	}
 

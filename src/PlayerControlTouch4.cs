@@ -458,7 +458,7 @@ public class PlayerControlTouch4 : MonoBehaviour
             StartCoroutine(WallHit());
         }
 
-        var dir2 = Vector3.zero;
+        var dir = Vector3.zero;
         // The branch is picked by the current travel axis in the order +z, -z, +x, -x. Under 1
         // unit/s on every axis, no input is applied.
         if (rigidbody.velocity.z > 1)
@@ -525,12 +525,12 @@ public class PlayerControlTouch4 : MonoBehaviour
             // Only the x tilt is used. It is clamped to length 1, scaled by the frame time and
             // speed, and applied in local space. Example: a tilt of 0.5, a frame time of 0.02 and
             // a speed of 10 shift the runner 0.1 units sideways.
-            dir2.x = Input.acceleration.x;
-            if (dir2.sqrMagnitude > 1)
-                dir2.Normalize();
+            dir.x = Input.acceleration.x;
+            if (dir.sqrMagnitude > 1)
+                dir.Normalize();
 
-            dir2 *= Time.deltaTime;
-            transform.Translate(dir2 * speed);
+            dir *= Time.deltaTime;
+            transform.Translate(dir * speed);
         }
         else if (rigidbody.velocity.z < -1)
         {
@@ -586,12 +586,12 @@ public class PlayerControlTouch4 : MonoBehaviour
 
                 rigidbody.constantForce.force = new Vector3(minforce, rigidbody.constantForce.force.y, rigidbody.constantForce.force.z);
             }
-            dir2.x = Input.acceleration.x;
-            if (dir2.sqrMagnitude > 1)
-                dir2.Normalize();
+            dir.x = Input.acceleration.x;
+            if (dir.sqrMagnitude > 1)
+                dir.Normalize();
 
-            dir2 *= Time.deltaTime;
-            transform.Translate(dir2 * speed);
+            dir *= Time.deltaTime;
+            transform.Translate(dir * speed);
         }
         else if (rigidbody.velocity.x > 1)
         {
@@ -648,12 +648,12 @@ public class PlayerControlTouch4 : MonoBehaviour
 
                 rigidbody.constantForce.force = new Vector3(rigidbody.constantForce.force.x, rigidbody.constantForce.force.y, minforce);
             }
-            dir2.x = Input.acceleration.x;
-            if (dir2.sqrMagnitude > 1)
-                dir2.Normalize();
+            dir.x = Input.acceleration.x;
+            if (dir.sqrMagnitude > 1)
+                dir.Normalize();
 
-            dir2 *= Time.deltaTime;
-            transform.Translate(dir2 * speed);
+            dir *= Time.deltaTime;
+            transform.Translate(dir * speed);
         }
         else if (rigidbody.velocity.x < -1)
         {
@@ -705,12 +705,12 @@ public class PlayerControlTouch4 : MonoBehaviour
                 animation.CrossFade("Runinunitynz_1", 0.5f, PlayMode.StopAll);
                 rigidbody.constantForce.force = new Vector3(rigidbody.constantForce.force.x, rigidbody.constantForce.force.y, -minforce);
             }
-            dir2.x = Input.acceleration.x;
-            if (dir2.sqrMagnitude > 1)
-                dir2.Normalize();
+            dir.x = Input.acceleration.x;
+            if (dir.sqrMagnitude > 1)
+                dir.Normalize();
 
-            dir2 *= Time.deltaTime;
-            transform.Translate(dir2 * speed);
+            dir *= Time.deltaTime;
+            transform.Translate(dir * speed);
         }
     }
     public virtual void OnGUI()
